@@ -226,7 +226,7 @@ namespace _1W340
         private void Login()
         {
             #region HttpPost--登录
-            string dir = "http://203.0.113.10/WebRemoteAsmx/u/ServiceUserLogin.asmx/Login";
+            string dir = _1W340.Properties.Settings.Default.LoginUrl;
             Dictionary<string, string> diAry = new Dictionary<string, string>();
             diAry.Add("ServiceUserLogin", DESEncrypt.Encrypt("YOUR_SERVICE_LOGIN_KEY"));
             diAry.Add("UserEmail", DESEncrypt.Encrypt(UserName));
@@ -251,7 +251,7 @@ namespace _1W340
             else if (isSucess == ProtocolLoginKey.Success.ToString())
             {
                 ListBoxCurre(isEn ? "Login successful!" : "登录成功!");
-                ServerIp = "203.0.113.10";
+                ServerIp = _1W340.Properties.Settings.Default.ServerIp1;
                 Prot = 16000;
                 isLogin = true;
                 this.BeginInvoke((ExecutedInvokeHeandle)delegate()

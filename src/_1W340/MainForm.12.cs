@@ -15,12 +15,9 @@ using System.Diagnostics;
 using System.Threading;
 using TcpTest;
 using TcpTest.Model;
-using TcpTest.View;
 using System.Linq;
 using _1W340.ADL;
 using TcpTest.ADL;
-using _1W340.meun;
-using Dotmsn.Util;//引用网络时间的类库名
 using System.Management;
 
 namespace _1W340

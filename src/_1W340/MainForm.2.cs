@@ -3,14 +3,10 @@ using System.Net.NetworkInformation;
 using System.Management;
 using System.Windows.Forms;
 using TcpTest.Model;
-using SUP;
 using System.Media;
-using System.Diagnostics.Eventing.Reader;
 using System.Web;
 using System.Security.Cryptography;
 using Microsoft.Win32;
-using MsgStruct;
-using TcpTest.BLL;
 using System.Drawing.Design;
 
 

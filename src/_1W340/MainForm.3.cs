@@ -358,8 +358,6 @@ namespace _1W340
             NewShi.MdiParent = this;
             NewShi.Tag = 0;
 
-            // The form is only created and registered here, not shown. Adding it to
-            // LogForm.shilist is what lets shi_onclick find it later.
             LogForm.shilist.Add(NewShi);
         }
 
@@ -572,6 +570,247 @@ namespace _1W340
             Log.Tag = 0;
 
             LogForm.loglist.Add(Log);
+        }
+
+        /// <summary>
+        /// 创建曲线弹窗
+        /// </summary>
+        /// <param name="device"></param>
+        internal void Loadcur(DeviceModel device)
+        {
+            Form Cur = new Form();
+            // Curve windows are also named by HideIp. cur_onclick matches them against the menu
+            // item's Name.
+            Cur.Name = device.HideIp;
+            string d = "";
+            if (Settings.Default.Language)
+            {
+                d = " Curve";
+            }
+            else
+            {
+                d = " 曲线";
+            }
+            if (device.DeviceName == null)
+                Cur.Text = device.HideIp + d;
+            else
+                Cur.Text = device.DeviceName + "(" + device.HideIp + ")" + d;
+            Cur.MaximizeBox = false;
+            Cur.MinimizeBox = false;
+
+            try
+            {
+                Cur.Icon = new Icon(Application.StartupPath + "/evleno.ico");
+            }
+            catch (Exception)
+            {
+            }
+
+            // Type "F" gets "CurveVoltage" and "CurveValue" with one series per channel. Other
+            // types get "Curve" with one series per probe, plus "CurveHum" only when the device
+            // has SHT10 probes: UpdateFormText looks "CurveHum" up whenever the window holds more
+            // than one control. Probe series carry the TantouId in LabelsSource; the composite
+            // charts of fic carry "HideIp-TantouId".
+            AxTeeChart.AxTChart top = new AxTeeChart.AxTChart();
+            AxTeeChart.AxTChart bottom = null;
+            TeeChart.ISeries series;
+            if (device.Type == "F")
+            {
+                top.Name = "CurveVoltage";
+                bottom = new AxTeeChart.AxTChart();
+                bottom.Name = "CurveValue";
+                for (int i = 1; i <= 4; i++)
+                {
+                    series = top.Series(top.AddSeries());
+                    series.Title = "Voltage " + i;
+                    series.LabelsSource = i.ToString();
+                    series = bottom.Series(bottom.AddSeries());
+                    series.Title = "Value" + i;
+                    series.LabelsSource = i.ToString();
+                }
+            }
+            else
+            {
+                top.Name = "Curve";
+                if (device.Sht10Count > 0)
+                {
+                    bottom = new AxTeeChart.AxTChart();
+                    bottom.Name = "CurveHum";
+                }
+                // A device loaded again (new search) starts with fresh composite series.
+                DelItemsCurre(device.Ip);
+                AxTeeChart.AxTChart axchartTemp = (AxTeeChart.AxTChart)fic.Controls.Find("axchartTemp", false)[0];
+                AxTeeChart.AxTChart axchartHum = (AxTeeChart.AxTChart)fic.Controls.Find("axchartHum", false)[0];
+                string devicename = device.DeviceName == null ? device.HideIp : device.DeviceName;
+                foreach (TantouModel m in device.Tantoulist)
+                {
+                    string probename = m.ProbeUserName == null ? m.Tantouname : m.ProbeUserName;
+                    string source = device.HideIp + "-" + m.TantouId;
+                    series = top.Series(top.AddSeries());
+                    series.Title = m.TantouType == "SH10" ? probename + "-Temp" : probename;
+                    series.LabelsSource = m.TantouId;
+                    series = axchartTemp.Series(axchartTemp.AddSeries());
+                    series.Title = devicename + "-" + probename;
+                    series.LabelsSource = source;
+                    if (m.TantouType == "SH10" && bottom != null)
+                    {
+                        series = bottom.Series(bottom.AddSeries());
+                        series.Title = probename + "-Hum";
+                        series.LabelsSource = m.TantouId;
+                        series = axchartHum.Series(axchartHum.AddSeries());
+                        series.Title = devicename + "-" + probename;
+                        series.LabelsSource = source;
+                    }
+                }
+            }
+
+            ToolStripItem curs = tsmcurr.DropDownItems.Add(device.HideIp, null, cur_onclick);
+            curs.Name = device.HideIp;//ip
+            if (device.DeviceName == null)
+            {
+                curs.Text = device.HideIp;//ip
+            }
+            else
+            {
+                curs.Text = device.DeviceName + "(" + device.HideIp + ")";//名称+ip
+            }
+
+            //windows 窗体加载
+            Cur.MdiParent = this;
+            Cur.Width = 800;
+            if (bottom == null)
+            {
+                top.Dock = DockStyle.Fill;
+                Cur.Controls.Add(top);
+                Cur.Height = 400;
+            }
+            else
+            {
+                // Added last, the top chart is docked first.
+                top.Dock = DockStyle.Top;
+                top.Height = 280;
+                bottom.Dock = DockStyle.Fill;
+                Cur.Controls.Add(bottom);
+                Cur.Controls.Add(top);
+                Cur.Height = 600;
+            }
+            Cur.FormClosing += new FormClosingEventHandler(realTemp_FormClosing);
+            // The window is registered in LogForm.curlist, not shown. cur_onclick shows it later.
+            Cur.Tag = 0;
+
+            LogForm.curlist.Add(Cur);
+        }
+
+        /// <summary>
+        /// 绑定曲线数据
+        /// </summary>
+        /// <param name="device"></param>
+        private void Bindcur(DeviceModel device)
+        {
+            // CurShow.BeginInvoke runs this on a pool thread, so the charts are filled on the UI
+            // thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(CurShow, device);
+                return;
+            }
+            try
+            {
+                string time = DateTime.Now.ToString("HH:mm:ss");
+                foreach (Form form in LogForm.curlist)
+                {
+                    if (form.Name != device.HideIp)
+                        continue;
+                    if (device.Type == "F")
+                    {
+                        AxTeeChart.AxTChart voltage = (AxTeeChart.AxTChart)form.Controls.Find("CurveVoltage", false)[0];
+                        AxTeeChart.AxTChart value = (AxTeeChart.AxTChart)form.Controls.Find("CurveValue", false)[0];
+                        double[] voltages = { device.Voltage1, device.Voltage2, device.Voltage3, device.Voltage4 };
+                        for (int i = 0; i < 4; i++)
+                        {
+                            // Same unit as the log: V, or mV when VoltageUnit is off.
+                            if (Settings.Default.VoltageUnit)
+                                AddCurvePoint(voltage.Series(i), voltages[i], time);
+                            else
+                                AddCurvePoint(voltage.Series(i), Math.Round(voltages[i] * 1000, 4), time);
+                            // A channel without a formula (ChannelValue1 null) or without a value
+                            // gets no point.
+                            if (device.ChannelValue1[i] != null && device.ChannelValue[i] != null)
+                                AddCurvePoint(value.Series(i), device.ChannelValue[i].Value, time);
+                        }
+                    }
+                    else
+                    {
+                        AxTeeChart.AxTChart curve = (AxTeeChart.AxTChart)form.Controls.Find("Curve", false)[0];
+                        AxTeeChart.AxTChart curveHum = null;
+                        if (device.Sht10Count > 0)
+                            curveHum = (AxTeeChart.AxTChart)form.Controls.Find("CurveHum", false)[0];
+                        AxTeeChart.AxTChart axchartTemp = (AxTeeChart.AxTChart)fic.Controls.Find("axchartTemp", false)[0];
+                        AxTeeChart.AxTChart axchartHum = (AxTeeChart.AxTChart)fic.Controls.Find("axchartHum", false)[0];
+                        // Probe ids can repeat within a device (an SHT10 and an FM75 can both be
+                        // "0"), so the window series are taken by position, in the order Loadcur
+                        // made them, and a composite series by the occurrence of its key.
+                        System.Collections.Generic.List<string> ids = new System.Collections.Generic.List<string>();
+                        System.Collections.Generic.List<string> humids = new System.Collections.Generic.List<string>();
+                        for (int k = 0; k < device.Tantoulist.Count; k++)
+                        {
+                            TantouModel m = device.Tantoulist[k];
+                            string source = device.HideIp + "-" + m.TantouId;
+                            double tem = m.Tem;
+                            if (!Settings.Default.Units)
+                                tem = 32 + (m.Tem * canshu);
+                            AddCurvePoint(curve.Series(k), tem, time);
+                            AddCurvePoint(FindSeries(axchartTemp, source, ids.FindAll(x => x == m.TantouId).Count), tem, time);
+                            ids.Add(m.TantouId);
+                            if (m.TantouType == "SH10" && curveHum != null)
+                            {
+                                if (m.Hum != null)
+                                {
+                                    AddCurvePoint(curveHum.Series(humids.Count), m.Hum.Value, time);
+                                    AddCurvePoint(FindSeries(axchartHum, source, humids.FindAll(x => x == m.TantouId).Count), m.Hum.Value, time);
+                                }
+                                humids.Add(m.TantouId);
+                            }
+                        }
+                    }
+                    break;
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// The series of chart whose LabelsSource equals source, skipping the first skip such
+        /// series, or null.
+        /// </summary>
+        private TeeChart.ISeries FindSeries(AxTeeChart.AxTChart chart, string source, int skip)
+        {
+            for (int i = 0; i < chart.SeriesCount; i++)
+            {
+                if (chart.Series(i).LabelsSource == source && skip-- == 0)
+                    return chart.Series(i);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Appends one point. Once a series holds MaxCurveNum points (0 means no limit), it is
+        /// emptied when CurveIsClear is set, otherwise its oldest point is dropped.
+        /// </summary>
+        private void AddCurvePoint(TeeChart.ISeries series, double value, string time)
+        {
+            if (series == null)
+                return;
+            if (Settings.Default.MaxCurveNum != 0 && series.Count >= Settings.Default.MaxCurveNum)
+            {
+                if (Settings.Default.CurveIsClear)
+                    series.Clear();
+                else
+                    series.Delete(0);
+            }
+            series.Add(value, time);
         }
 
         /// <summary>
@@ -803,10 +1042,9 @@ namespace _1W340
             {
                 if (item.Name == frm.Name)
                 {
-                    // Unlike the log and curve handlers, this does not call Show. The form is only
-                    // positioned and selected.
                     frm.Location = new Point(0, 0);
                     frm.Select();
+                    frm.Show();
 
 
                 }

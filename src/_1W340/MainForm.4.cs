@@ -4,19 +4,16 @@ using System.Drawing;
 using System.Management;
 using System.Windows.Forms;
 using System.Threading;
-using TcpTest.Windows;
 using TcpTest.Model;
 using System.IO.Ports;
 using System.Net.Sockets;
 using WMPLib;
 using System.Xml.Serialization;
 using TcpTest.ADL;
-using TcpTest.BLL;
 using TeeChart;
 using _1W340.Properties;
 using System.Security.Cryptography;
 using Microsoft.Win32;
-using TcpTest.Common.ADL;
 namespace _1W340
 {
     public partial class MainForm : Form

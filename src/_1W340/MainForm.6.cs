@@ -3,16 +3,13 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
-using TcpTest.Ado;
 using _1W340.ADL;
 using _1W340;
 using TcpTest.Model;
-using TcpTest.BLL;
 using TcpTest.ADL;
 using System.Xml ;
 using _1W340.Properties;
 using MultiHeaderDataGridView;
-using Garvoria.LanguageLibrary.Util;
 using Garvoria.LanguageLibrary;
 
 namespace _1W340

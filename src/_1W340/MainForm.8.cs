@@ -12,7 +12,6 @@ using System.Data.SqlClient;
 using System.CodeDom;
 using System.CodeDom.Compiler;
 using System.Management;
-using SkinH_CS;
 using System.Reflection;
 using System.Resources;
 using AxTeeChart;

@@ -2,9 +2,7 @@ using System;
 using System.Web;
 using System.Windows.Forms;
 using System.Drawing;
-using TcpTest.TCPHelp;
 using TcpTest.Model;
-using SkinH_CS;
 using _1W340.Properties;
 namespace _1W340
 {

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using TcpTest.Model;
 using _1W340;
 using System.Text.RegularExpressions;
-using SkinH_CS;
 
 namespace TcpTest.ADL
 {
@@ -1529,11 +1528,11 @@ namespace TcpTest.ADL
                 int endport = 16000;
                 if (_1W340.Properties.Settings.Default.Server == 1)
                 {
-                    serverip = "203.0.113.10";//测试
+                    serverip = _1W340.Properties.Settings.Default.ServerIp1;//测试
                 }
                 else if (_1W340.Properties.Settings.Default.Server == 2)
                 {
-                    serverip = "203.0.113.20";//生产
+                    serverip = _1W340.Properties.Settings.Default.ServerIp2;//生产
                 }
                 username = _1W340.Properties.Settings.Default.Username;
                 password = DESEncrypt.Decrypt(_1W340.Properties.Settings.Default.PWD);
@@ -1736,11 +1735,11 @@ namespace TcpTest.ADL
                 int endport = 16000;
                 if (_1W340.Properties.Settings.Default.Server == 1)
                 {
-                    serverip = "203.0.113.10";//测试
+                    serverip = _1W340.Properties.Settings.Default.ServerIp1;//测试
                 }
                 else if (_1W340.Properties.Settings.Default.Server == 2)
                 {
-                    serverip = "203.0.113.20";//生产
+                    serverip = _1W340.Properties.Settings.Default.ServerIp2;//生产
                 }
                 username = _1W340.Properties.Settings.Default.Username;
                 password = DESEncrypt.Decrypt(_1W340.Properties.Settings.Default.PWD);

@@ -6,7 +6,6 @@ using TcpTest.Model;
 using TcpTest.ADL;
 using System.Drawing;
 using System.Net.Sockets;
-using _1W340.TempForm;
 using System.Threading;
 
 namespace _1W340.ADL
@@ -218,7 +217,7 @@ namespace _1W340.ADL
 
                     #region 验证ip地址有效性
 
-                    if (TcpTest.ADL.IPClass.VaildIpv4(ip, ip))
+                    if (IPClass.VaildIpv4(ip, ip))
                     {
                         // Skips IPs already in devicelist, so a duplicate entry in the file loads
                         // only once.

@@ -1,0 +1,2 @@
+// Tests open Forms; parallel Forms crash Mono.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]

@@ -62,13 +62,16 @@ namespace TEMPerV21
         }
 
         /// <summary>
-        /// 邮件设置是否完整 (server, port, sender and receivers). Reads only the settings, so it
-        /// can be called from the polling thread.
+        /// 邮件设置是否完整 (server, port, sender and receivers); an incomplete setup is reported in
+        /// the main window's message box. Called on the UI thread (MainForm.Alarm).
         /// </summary>
         public bool AlertCheckeEmail()
         {
-            return Settings.Default.SmtpServer != "" && Settings.Default.SmtpPort > 0
+            bool complete = Settings.Default.SmtpServer != "" && Settings.Default.SmtpPort > 0
                 && Settings.Default.EmailSender != "" && Settings.Default.EmailReceivers != "";
+            if (!complete)
+                mainform.tbxmessage.Text = DateTime.Now.ToString() + (Settings.Default.Language ? ": E-mail setup is incomplete (server, port, sender, receivers), no e-mail sent\n" : ":邮件设置不完整(服务器、端口、发件人、收件人)，未发送邮件\n");
+            return complete;
         }
 
         /// <summary>

@@ -162,7 +162,7 @@ namespace _1W340
                             {
                                 // The old socket is replaced by a connection on port 5200, keyed
                                 // by the trimmed new IP, before the version is read through it.
-                                DBVellanix.sockets.Remove(device.Ip);
+                                DBVellanix.sockets.Remove(((ComboBoxItem)cboips.SelectedItem).Value.ToString());
                                 Socket hostSocket = DBVellanix.GetSocket(txtip.Text, 5200);
                                 DBVellanix.sockets.Add(txtip.Text.Trim(), hostSocket);
                                 // Gives the new connection 100 ms to settle before it is queried.
@@ -187,7 +187,7 @@ namespace _1W340
                                 TreeNode[] removenode = mainForm.treeView1.Nodes[0].Nodes.Find(cboips.Text.Trim(), false);
                                 // Throws when no tree node matches, and the outer catch then shows
                                 // "failed" after the IP has already been changed on the device.
-                                mainForm.treeView1.Nodes.Remove(removenode[0]);
+                                mainForm.treeView1.Nodes[0].Nodes.Remove(removenode[0]);
                                 //修改里面窗体的名字
                                 UpdateForm(cboips.Text.Trim(), txtip.Text.Trim(), device);  
                                 //更改实时窗体里面的ip和grid

@@ -27,8 +27,9 @@ namespace _1W340
             try
             {
                 string filePath = GetFilePath();
-                // The writer truncates the file and fails if the RecordCode folder is missing; any
-                // failure is swallowed, so nothing reports a lost save.
+                Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "RecordCode");
+                // The writer truncates the file; any failure is swallowed, so nothing reports a lost
+                // save.
                 StreamWriter sw = new StreamWriter(filePath,false,Encoding.Default);
 
                 //1.设置属性

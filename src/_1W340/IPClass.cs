@@ -75,7 +75,7 @@ namespace _1W340
         {
             // The first octet must be 1-253 and the other three 0-255. Both ends must match, and
             // the ^ and $ anchors reject extra text.
-            string ip = @"^((25[0-3]|1\d{2}|[1-9]\d|[1-9])\.)((25[0-5]|2[0-4]\d|1?\d{1,2})\.){2}((25[0-5]|2[0-4]\d|1?\d{1,2}))$";
+            string ip = @"^((25[0-3]|2[0-4]\d|1\d{2}|[1-9]\d|[1-9])\.)((25[0-5]|2[0-4]\d|1?\d{1,2})\.){2}((25[0-5]|2[0-4]\d|1?\d{1,2}))$";
             bool userok = System.Text.RegularExpressions.Regex.IsMatch(startIP,ip);
             bool useUed = System.Text.RegularExpressions.Regex.IsMatch(endIP,ip);
             if (userok && useUed)

@@ -854,6 +854,7 @@ namespace _1W340
                 gvtest.Location = new Point(50, 20);
                 if (gvtest.WindowState == FormWindowState.Maximized || gvtest.WindowState == FormWindowState.Minimized)
                     gvtest.WindowState = FormWindowState.Normal;
+                gvtest.Show();
                 gvtest.Select();
             }
         }

@@ -154,9 +154,7 @@ namespace _1W340
             if (device.Type == "F")//电压设备
             {
                 int flag = 1;
-                // There are four voltage channels. For type 1, flag stays at 1 because it is only
-                // incremented in the type 2 branch. So only "Voltage 1" is written, once on each
-                // of the four passes.
+                // There are four voltage channels; flag numbers the channel of each pass.
                 for (int i = 0; i < 4; i++)
                 {
                     if (type == 1)
@@ -308,8 +306,8 @@ namespace _1W340
                                 svalue = Math.Round(value, 4) + "V";
                             msg += "AvgVoltage:" + svalue + "\n";
                         }
-                        flag++;
                     }
+                    flag++;
                 }
                 //非特别字段
                 if (device.ChannelValue1[0] != null)

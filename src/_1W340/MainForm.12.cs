@@ -45,7 +45,7 @@ namespace _1W340
         private void Login()
         {
 
-            string dir = "http://203.0.113.10/WebRemoteAsmx/u/ServiceUserLogin.asmx/Login";
+            string dir = Properties.Settings.Default.LoginUrl;
             Dictionary<string, string> diAry = new Dictionary<string, string>();
             diAry.Add("ServiceUserLogin", DESEncrypt.Encrypt("www.devicevendor.example"));
             diAry.Add("UserEmail", DESEncrypt.Encrypt(username));
@@ -71,11 +71,11 @@ namespace _1W340
                 ListBoxCurre(isEnglish ? "Login successful!" : "登录成功!");
                 if (Properties.Settings.Default.Server == 1)
                 {
-                    ServerIp = "203.0.113.10";
+                    ServerIp = Properties.Settings.Default.ServerIp1;
                 }
                 else if (Properties.Settings.Default.Server == 2)
                 {
-                    ServerIp = "203.0.113.20";
+                    ServerIp = Properties.Settings.Default.ServerIp2;
                 }
                 Prot = 16000;
                 this.BeginInvoke(new ExecutedInvokeHeandle(delegate

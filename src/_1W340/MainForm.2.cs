@@ -179,7 +179,7 @@ namespace _1W340
                                             voltage = Math.Round((voltage * 1000), 4);
                                         }
                                         valuend2 = voltage.ToString() + "*" + device.ChannelValue1[1] + device.ChannelOperator[1] + device.ChannelValue2[1];
-                                        device.ChannelValue[i] = Math.Round(MathCalculate(voltage, device.ChannelValue1[1].Value.ToString(), device.ChannelValue2[1].Value.ToString(), device.ChannelOperator[1]), 4);
+                                        device.ChannelValue[i] = Math.Round(MathCalculate(voltage, device.ChannelValue1[i].Value.ToString(), device.ChannelValue2[i].Value.ToString(), device.ChannelOperator[i]), 4);
                                         // The counter includes the current sample before the
                                         // average is updated, so the first averaged sample divides
                                         // by 2.

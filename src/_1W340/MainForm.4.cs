@@ -910,7 +910,7 @@ namespace _1W340
                 }
                 // Only a finished thread is replaced, so at most one bintem runs at a time and
                 // ticks that arrive mid-poll are skipped.
-                if (thread != null && thread.ThreadState == ThreadState.Stopped)
+                if (thread != null && (thread.ThreadState & ThreadState.Stopped) != 0)
                 {
                     thread = new Thread(bintem);
                     // Background threads do not keep the process alive once the form's message

@@ -475,6 +475,7 @@ namespace _1W340
                 if (MdiChild.Name == name)
                 {
                     MdiChild.Location = new Point(0, 0);
+                    MdiChild.Show();
                     MdiChild.Select();
                     IsMdi = false;
                     break;

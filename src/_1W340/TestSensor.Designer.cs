@@ -3136,7 +3136,7 @@ namespace _1W340
                 btnkongzhi.Enabled = false;
                 TcpTest.Model.DeviceModel device = TcpTest.ADL.IpDAL.GetDeviceModelByIp(((ComboBoxItem)this.TestIP.SelectedItem).Value.ToString());
                 {
-                    string tyoe = device.Tantoulist[Convert.ToInt32(device.Kongzhitantou)].TantouType;
+                    string tyoe = device.Tantoulist[this.cbokongzhi.SelectedIndex].TantouType;
                     bool flg = false;
                     if (tyoe == "DS18B20") flg = TcpTest.ADL.IpDAL.SetRelayInfo(device, 0, this.cbokongzhi.SelectedIndex, Convert.ToDouble(this.mtbbaoj.Text), Convert.ToDouble(this.mtbchizhi.Text));
                     else if (tyoe == "FM75") flg = TcpTest.ADL.IpDAL.SetRelayInfo(device, 2, this.cbokongzhi.SelectedIndex, Convert.ToDouble(this.mtbbaoj.Text), Convert.ToDouble(this.mtbchizhi.Text));
@@ -3336,7 +3336,7 @@ namespace _1W340
                 }
             }
             int index = 0;
-            if (tantou.Tantouname.Contains("1"))
+            if (tantou.Tantouname.Contains("-1"))
             {
                 foreach (TcpTest.Model.TantouModel entity in fm75list1)
                 {

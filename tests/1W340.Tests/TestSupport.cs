@@ -158,6 +158,7 @@ namespace _1W340.Tests
         /// </summary>
         public static App Start(bool load, Action setup, params DeviceSimulator[] devices)
         {
+            CatchUiExceptions();
             Reset();
             if (setup != null) setup();
             App app = new App();
@@ -176,6 +177,21 @@ namespace _1W340.Tests
             app.Main.Show();
             Application.DoEvents();
             return app;
+        }
+
+        /// <summary>Exceptions thrown on the UI thread while tests ran.</summary>
+        public static readonly List<Exception> UiExceptions = new List<Exception>();
+        private static bool catching;
+
+        /// <summary>
+        /// Keeps UI-thread exceptions: without a handler, Mono ends the application on one, and
+        /// MainForm_FormClosing then kills the test process.
+        /// </summary>
+        public static void CatchUiExceptions()
+        {
+            if (catching) return;
+            catching = true;
+            Application.ThreadException += (s, e) => { lock (UiExceptions) UiExceptions.Add(e.Exception); };
         }
 
         /// <summary>Writes Address.xml entries for the devices, as the program saves them.</summary>
@@ -198,7 +214,12 @@ namespace _1W340.Tests
             try
             {
                 Main.RealTempTimer.Enabled = false;
-                Ui.Pump(300);
+                // A poll or load thread still running would Invoke on the disposed form.
+                foreach (string name in new[] { "thread", "formthread" })
+                {
+                    Thread running = Ui.Field(Main, name) as Thread;
+                    Ui.PumpUntil(() => running == null || !running.IsAlive, 40000);
+                }
                 foreach (Form child in Main.MdiChildren) child.Dispose();
                 Main.Dispose();
             }

@@ -665,12 +665,11 @@ namespace _1W340
             List<string> oldkeys = new List<string>();
             foreach (string item in ArryModel.gvrows.Keys)
             {
-                // Matching is by substring, and Replace swaps every occurrence of ip in the key.
-                // Any other key that contains ip is re-keyed as well.
-                if (item.Contains(ip))
+                // Keys are "ip" or "ip:probe": only this device's keys are re-keyed.
+                if (item.Split(':')[0] == ip)
                 {
                     oldkeys.Add(item);
-                    string newkey = item.Replace(ip, newip);
+                    string newkey = newip + item.Substring(ip.Length);
                     int cullen = ArryModel.gvrows[item].Cells.Count;
                     ArryModel.gvrows[item].Cells[1].Value = newip;
                     DataGridViewRow value = ArryModel.gvrows[item];

@@ -710,7 +710,7 @@ namespace _1W340
                         ///设备端报警
                         if (TcpCommand.smokes.ContainsKey(device.Ip))
                         {
-                            if (TcpCommand.smokes[device.Ip].Contains("Off"))
+                            if (TcpCommand.smokes[device.Ip].Contains("On"))
                             {
                                 hus += ",On";
                             }

@@ -472,7 +472,7 @@ namespace _1W340
                 {
                     radioButton3.Checked = true;
                 }
-                if(Properties.Settings.Default.ModelFile == "day")
+                if(Properties.Settings.Default.ModelFile == "date")
                 {
                     radioButton2.Checked = true;
                 }

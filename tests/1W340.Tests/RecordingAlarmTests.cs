@@ -143,9 +143,18 @@ namespace _1W340.Tests
                 Assert.True(copy.Split(new[] { "XkJY&Svgk@" }, StringSplitOptions.None).Length > 1);
                 Assert.DoesNotContain("NO,time", copy);
 
-                // the type F device writes its own voltage file
+                // the type F device writes its own voltage file; a rolled-over one starts with the header too
                 Assert.Contains("NO,DateTime,Voltage1,Voltage2,Voltage3,Voltage4,", Read(volt));
                 Assert.Matches(@"\n1,[^,]+,1\.2\d*V,-2\.4\d*V,", Read(volt));
+                string volt2 = Path.Combine(DataDir, voltage.Ip + "_Voltage-1.csv");
+                Assert.True(Ui.PumpUntil(() => Read(volt2).Contains("V,"), 40000), app.Main.tbxmessage.Text);
+                Assert.StartsWith("NO,DateTime,Voltage1,", Read(volt2).Trim().Split('\n')[1]);
+
+                // the smoke marker follows the device: none while its detector is off, ",On" once it is on
+                Func<bool> smokeRow = () => Directory.GetFiles(DataDir, generic.Ip + "*.csv").Any(f => Read(f).Contains(",On"));
+                Assert.False(smokeRow());
+                generic.Smoke = true;
+                Assert.True(Ui.PumpUntil(smokeRow, 40000), app.Main.tbxmessage.Text);
 
                 // J19: the saved file opens in the file window, a grid row per line
                 Ui.Click(app.Main, "ToolStripMenuSelectFile_Click");

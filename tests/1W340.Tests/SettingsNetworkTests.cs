@@ -82,6 +82,13 @@ namespace _1W340.Tests
                 Assert.Equal(2, Settings.Default.MaxCurveNum);
                 Assert.Equal(".txt", Settings.Default.FileExtension);
                 Assert.Equal(folder, Settings.Default.FilePath);
+
+                // the each-day file mode is shown again when Settings reopens
+                setting = OpenSetting(app);
+                Ui.Find<RadioButton>(setting, "radioButton2").Checked = true;
+                Ui.Click(setting, "btnSave_Click");
+                Assert.Equal("date", Settings.Default.ModelFile);
+                Assert.True(Ui.Find<RadioButton>(OpenSetting(app), "radioButton2").Checked);
             }
         }
 
@@ -252,16 +259,21 @@ namespace _1W340.Tests
         [Fact]
         public void ChangeDeviceIpFromTreeMenu()
         {
-            var generic = App.Device("1-generic-smoke");
-            using (App app = StartPolling(generic))
+            // two devices whose addresses share a prefix: changing .4 leaves .40 alone
+            var generic = App.Device("1-generic-smoke", 4);
+            var other = App.Device("3-thermocouple-e", 40);
+            using (App app = StartPolling(generic, other))
             {
-                string oldIp = generic.Ip, newIp = App.Ip(12);
+                string oldIp = generic.Ip, newIp = App.Ip(41);
+                string[] otherKeys = ArryModel.gvrows.Keys.Where(k => k.StartsWith(other.Ip + ":")).ToArray();
+                Assert.NotEmpty(otherKeys);
                 app.Main.treeView1.SelectedNode = app.Main.treeView1.Nodes[0].Nodes[oldIp];
                 Ui.Click(app.Main, "修改设备IPToolStripMenuItem_Click");
                 CommunicationSet form = Child<CommunicationSet>(app);
                 Assert.False(app.Polling);
                 PollFinished(app);
-                Ui.Find<ComboBox>(form, "cboips").SelectedIndex = 0;
+                ComboBox cboips = Ui.Find<ComboBox>(form, "cboips");
+                cboips.SelectedIndex = cboips.FindStringExact(oldIp);
                 TextBox txtip = Ui.Find<TextBox>(form, "txtip");
                 txtip.Text = App.Net + ".300";
                 Ui.Click(form, "button1_Click");
@@ -272,20 +284,23 @@ namespace _1W340.Tests
                 Ui.Click(form, "button1_Click");
                 Assert.True(app.Dialogs.Saw("Successfully modified"), string.Join("|", app.Dialogs.Messages));
                 Assert.Equal(newIp, generic.Ip);
-                DeviceModel device = ArryModel.devicelist.Single();
-                Assert.Equal(newIp, device.Ip);
+                Assert.Equal(new[] { other.Ip, newIp }, ArryModel.devicelist.Select(d => d.Ip).OrderBy(ip => ip));
                 TreeNodeCollection nodes = app.Main.treeView1.Nodes[0].Nodes;
-                Assert.Equal(new[] { newIp }, nodes.Cast<TreeNode>().Select(n => n.Name));
+                Assert.Equal(new[] { other.Ip, newIp }, nodes.Cast<TreeNode>().Select(n => n.Name).OrderBy(ip => ip));
                 Assert.Equal(generic.Probes.Count, nodes[newIp].Nodes.Count);
                 Assert.Contains(ArryModel.gvrows.Keys, k => k.StartsWith(newIp + ":"));
+                Assert.All(otherKeys, k => Assert.True(ArryModel.gvrows.ContainsKey(k), k));
                 string xml = File.ReadAllText(Path.Combine(App.DataRoot, "1W340 V4.9.4", "Address.xml"));
                 Assert.Contains("IP=\"" + newIp + "\"", xml);
                 Assert.DoesNotContain(oldIp + "\"", xml);
-                Assert.Equal(new[] { newIp }, DBVellanix.sockets.Keys);
+                Assert.Equal(new[] { other.Ip, newIp }, DBVellanix.sockets.Keys.OrderBy(ip => ip));
 
                 form.Close();
                 Assert.True(app.Polling);
                 Assert.True(Ui.PumpUntil(() => generic.LastCommand.StartsWith("BB"), 15000), generic.LastCommand);
+                // the other device's rows keep updating under their own key
+                other.Probes[0].Value = 123;
+                Assert.True(Ui.PumpUntil(() => otherKeys.Any(k => ((ArryModel.gvrows[k].Cells[3].Value as string) ?? "").StartsWith("12")), 30000), app.Main.tbxmessage.Text);
             }
         }
 

@@ -545,10 +545,7 @@ namespace TcpTest.ADL
                                         }
                                         if (count1 == 0)
                                         {
-                                            // Isloadwrite is reset here, but the voltage header
-                                            // below checks VoltageIsLoadWrite, so this reset does
-                                            // not add a voltage header.
-                                            device.Isloadwrite = false;
+                                            device.VoltageIsLoadWrite = false;
                                         }
                                         fs = new FileStream(extfilepath, FileMode.Append, FileAccess.Write);
                                         file = new StreamWriter(fs, System.Text.Encoding.Default);
@@ -566,9 +563,7 @@ namespace TcpTest.ADL
                                 if (file != null) file.Close();
                                 fs = new FileStream(extfilepath, FileMode.Append, FileAccess.Write);
                                 file = new StreamWriter(fs, System.Text.Encoding.Default);
-                                // Isloadwrite is reset here, but the voltage header below checks
-                                // VoltageIsLoadWrite, so this reset does not add a voltage header.
-                                device.Isloadwrite = false;
+                                device.VoltageIsLoadWrite = false;
                                 if (!dicVoltage.ContainsKey(device.HideIp + "-" + file1))
                                 {
                                     dicVoltage.Add(device.HideIp + "-" + file1, false);

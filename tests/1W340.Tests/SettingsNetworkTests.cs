@@ -109,13 +109,29 @@ namespace _1W340.Tests
                 Settings.Default.Reload();
                 Assert.False(Settings.Default.Language);
             }
-            // A later start (not the first, which picks the language from the system) applies it with SetLanguage.SetLang.
+            // A later start (not the first, which picks the language from the system) applies it with SetLanguage.SetLang:
+            // the main window's menus and the forms' captions come from the zh-CHS resources, English ones after switching back.
             try
             {
                 using (App app = App.Start(false, () => { Settings.Default.isLoadLanguage = true; Settings.Default.Language = false; }))
                 {
                     Assert.Equal("zh-CHS", Thread.CurrentThread.CurrentUICulture.Name);
                     Assert.Equal("实时数据", ((Form)Ui.Field(app.Main, "gvtest")).Text);
+                    Assert.Equal("添加设备", ((ToolStripMenuItem)Ui.Field(app.Main, "添加设备ToolStripMenuItem")).Text);
+                    Assert.Equal("修改设备IP", ((ToolStripMenuItem)Ui.Field(app.Main, "修改设备IPToolStripMenuItem")).Text);
+                    Setting setting = OpenSetting(app);
+                    Assert.Equal("通用设置", setting.Text);
+                    Assert.Equal("服务器1", Ui.Find<ComboBox>(setting, "comboBox1").SelectedItem);
+                    Ui.Find<RadioButton>(setting, "rbLanguage2").Checked = true;
+                    Ui.Click(setting, "btnSave_Click");
+                    Assert.True(Settings.Default.Language);
+                }
+                using (App app = App.Start(false, () => Settings.Default.isLoadLanguage = true))
+                {
+                    Assert.Equal("Add device", ((ToolStripMenuItem)Ui.Field(app.Main, "添加设备ToolStripMenuItem")).Text);
+                    Setting setting = OpenSetting(app);
+                    Assert.Equal("Settings", setting.Text);
+                    Assert.Equal("Server1", Ui.Find<ComboBox>(setting, "comboBox1").SelectedItem);
                 }
             }
             finally

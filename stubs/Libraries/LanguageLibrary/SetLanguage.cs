@@ -5,6 +5,7 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
+using System.Reflection;
 using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
@@ -15,7 +16,7 @@ namespace Garvoria.LanguageLibrary
     {
         /// <summary>
         /// Makes culture the UI culture of the calling thread and re-applies formType's resources for it to form ("$this"),
-        /// to its controls and to the items of its menus and tool strips, each found by its Name. Nested forms (MDI
+        /// to its controls and to the items of its menus, tool strips and context menus, each found by its Name. Nested forms (MDI
         /// children) and the insides of UserControls are left alone: their texts live in their own resources.
         /// An unknown culture name leaves the current UI culture in place. A form type without any resources is left
         /// unchanged (MissingManifestResourceException is caught).
@@ -43,6 +44,12 @@ namespace Garvoria.LanguageLibrary
                 return;
             }
             ApplyToChildren(form, resources, ci);
+            // Context menus that the code hands to tree nodes or a tray icon at run time.
+            foreach (FieldInfo field in formType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                ContextMenuStrip menu = field.GetValue(form) as ContextMenuStrip;
+                if (menu != null) ApplyToItems(menu.Items, resources, ci);
+            }
         }
 
         private static void ApplyToChildren(Control parent, ComponentResourceManager resources, CultureInfo ci)

@@ -192,15 +192,24 @@ namespace _1W340.Tests
         public void ShowDataListsCurrentReadings()
         {
             var generic = App.Device("1-generic-smoke");
-            using (App app = StartWithReadings(generic))
+            var voltage = App.Device("4-voltage-f");
+            using (App app = StartWithReadings(generic, voltage))
             {
                 Ui.Click(app.Main, "toolStripMenuItem1_Click");
                 var window = Child<ShowData>(app);
                 Assert.True(window.Visible);
                 DataGridView grid = Ui.Find<DataGridView>(window, "gvData");
-                DeviceModel g = ArryModel.devicelist[0];
-                Assert.Equal(g.Tantoulist.Select(t => t.Tem.ToString("F2") + "C"), grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colTem"].Value));
-                Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(g.HideIp, r.Cells["colIp"].Value));
+                DeviceModel g = ArryModel.devicelist.Single(d => d.Ip == generic.Ip);
+                DataGridViewRow[] rows = grid.Rows.Cast<DataGridViewRow>().Where(r => g.HideIp.Equals(r.Cells["colIp"].Value)).ToArray();
+                Assert.Equal(g.Tantoulist.Select(t => t.Tem.ToString("F2") + "C"), rows.Select(r => (string)r.Cells["colTem"].Value));
+                // humidity only for the SH10 probe; the unnamed device under the name the main table gives it
+                Assert.Equal(g.Tantoulist.Select(t => t.TantouType == "SH10"), rows.Select(r => ((string)r.Cells["colHum"].Value).EndsWith("%")));
+                Assert.All(rows, r => Assert.Matches("^Unnamed[0-9]+$", (string)r.Cells["colDevice"].Value));
+
+                // the voltage device's four channels, with their unit
+                DataGridViewRow[] channels = grid.Rows.Cast<DataGridViewRow>().Where(r => voltage.Ip.Equals(r.Cells["colIp"].Value)).ToArray();
+                Assert.Equal(new[] { "Voltage 1", "Voltage 2", "Voltage 3", "Voltage 4" }, channels.Select(r => r.Cells["colProbe"].Value));
+                Assert.Matches(@"^1\.2[0-9]*V$", (string)channels[0].Cells["colTem"].Value);
             }
         }
     }

@@ -132,9 +132,9 @@ namespace _1W340
         private System.Windows.Forms.ComboBox comboBox1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label lblDeviceName;
-        private System.Windows.Forms.Label label3;
+        protected System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label lblold;
-        private System.Windows.Forms.Label label4;
+        protected System.Windows.Forms.Label label4;
         private System.Windows.Forms.TextBox txtnew;
         private System.Windows.Forms.Button button1;
     }

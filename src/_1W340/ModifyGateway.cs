@@ -7,8 +7,9 @@ using _1W340.Properties;
 namespace _1W340
 {
     /// <summary>
-    /// Changes the gateway of one device, like ModifyHostAddress. Polling on the main form is paused
-    /// while the window is open. mainForm must be assigned before the form is shown.
+    /// Changes the gateway of one device, like ModifyHostAddress (UpdateNetmask changes the subnet mask
+    /// the same way). Polling on the main form is paused while the window is open. mainForm must be
+    /// assigned before the form is shown.
     /// </summary>
     public partial class ModifyGateway : Form
     {
@@ -65,13 +66,25 @@ namespace _1W340
             if (device != null)
             {
                 lblDeviceName.Text = device.DeviceName;
-                lblold.Text = device.Wangguan;
+                lblold.Text = Current(device);
                 button1.Enabled = true;
             }
             else
             {
                 button1.Enabled = false;
             }
+        }
+
+        /// <summary>The device's current value of the address this form changes.</summary>
+        protected virtual string Current(DeviceModel device)
+        {
+            return device.Wangguan;
+        }
+
+        /// <summary>Sends the new value; UpdateDeviceGateway also stores it in device.Wangguan when it succeeds.</summary>
+        protected virtual bool Send(DeviceModel device, string value)
+        {
+            return IpDAL.UpdateDeviceGateway(device, value);
         }
 
         public bool checknew()
@@ -89,10 +102,9 @@ namespace _1W340
         {
             if (checknew())
             {
-                // UpdateDeviceGateway also stores the new value in device.Wangguan when it succeeds.
-                if (IpDAL.UpdateDeviceGateway(device, txtnew.Text))
+                if (Send(device, txtnew.Text))
                 {
-                    lblold.Text = device.Wangguan;
+                    lblold.Text = Current(device);
                     if (Settings.Default.Language)
                         MessageBox.Show("Successfully modified");
                     else

@@ -1,5 +1,3 @@
-using System;
-using System.Windows.Forms;
 using TcpTest.ADL;
 using TcpTest.Model;
 using _1W340.Properties;
@@ -7,122 +5,31 @@ using _1W340.Properties;
 namespace _1W340
 {
     /// <summary>
-    /// Changes the subnet mask of one device, like ModifyHostAddress. Polling on the main form is paused
-    /// while the window is open. mainForm must be assigned before the form is shown.
+    /// Changes the subnet mask of one device: the gateway form with its own captions and value.
     /// </summary>
-    public partial class UpdateNetmask : Form
+    public class UpdateNetmask : ModifyGateway
     {
-        public MainForm mainForm = null;
-        public DeviceModel device;
-        public bool isbtn = false;
-        public bool blend = false;
-        public bool blstart = false;
-        string part = @"^(\d{1,2}|1\d\d|2[0-4]\d|25[0-5])\.(\d{1,2}|1\d\d|2[0-4]\d|25[0-5])\.(\d{1,2}|1\d\d|2[0-4]\d|25[0-5])\.(\d{1,2}|1\d\d|2[0-4]\d|25[0-5])$";
-
         public UpdateNetmask()
         {
-            InitializeComponent();
-            if (Settings.Default.Language)
-            {
-                this.Text = "Modify the subnet mask";
-                label1.Text = "Device:";
-                label2.Text = "Device name:";
-                label3.Text = "Current subnet mask:";
-                label4.Text = "New subnet mask:";
-                button1.Text = "Modify";
-            }
+            Name = "UpdateNetmask";
+            bool english = Settings.Default.Language;
+            Text = english ? "Modify the subnet mask" : "修改子网掩码";
+            label3.Text = english ? "Current subnet mask:" : "当前子网掩码:";
+            label4.Text = english ? "New subnet mask:" : "新子网掩码:";
         }
 
-        private void UpdateNetmask_Load(object sender, EventArgs e)
+        protected override string Current(DeviceModel device)
         {
-            // Polling is paused only when one of the buttons was enabled; isbtn makes FormClosed
-            // restart it only in that case.
-            if (mainForm.btnStop.Enabled || mainForm.btnStart.Enabled)
-            {
-                isbtn = true;
-                mainForm.RealTempTimer.Enabled = false;
-                if (Settings.Default.Language)
-                    mainForm.tbxmessage.AppendText(DateTime.Now.ToString() + ":Stop operation equipment\n");
-                else
-                    mainForm.tbxmessage.AppendText(DateTime.Now.ToString() + ":停止读取设备\n");
-            }
-            blend = mainForm.btnStop.Enabled;
-            blstart = mainForm.btnStart.Enabled;
-            mainForm.btnStop.Enabled = false;
-            mainForm.btnStart.Enabled = false;
-            foreach (DeviceModel item in ArryModel.devicelist)
-            {
-                ComboBoxItem cbi = new ComboBoxItem();
-                cbi.Text = item.HideIp;
-                cbi.Value = item.Ip;
-                comboBox1.Items.Add(cbi);
-            }
+            return device.Netmask;
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        /// <summary>
+        /// UpdateDeviceNetmask stores the new value in device.Netmask when the device accepted it. It
+        /// also returns true, without sending anything, when the pooled socket is not connected.
+        /// </summary>
+        protected override bool Send(DeviceModel device, string value)
         {
-            device = IpDAL.GetDeviceModelByIp(((ComboBoxItem)comboBox1.SelectedItem).Value.ToString());
-            if (device != null)
-            {
-                lblDeviceName.Text = device.DeviceName;
-                lblold.Text = device.Netmask;
-                button1.Enabled = true;
-            }
-            else
-            {
-                button1.Enabled = false;
-            }
-        }
-
-        public bool checknew()
-        {
-            bool bl = System.Text.RegularExpressions.Regex.IsMatch(txtnew.Text, part);
-            if (!bl)
-            {
-                txtnew.Focus();
-                txtnew.SelectAll();
-            }
-            return bl;
-        }
-
-        private void button1_Click(object sender, EventArgs e)
-        {
-            if (checknew())
-            {
-                // UpdateDeviceNetmask stores the new value in device.Netmask when the device accepted it.
-                // It also returns true, without sending anything, when the pooled socket is not
-                // connected.
-                if (IpDAL.UpdateDeviceNetmask(device, txtnew.Text))
-                {
-                    lblold.Text = device.Netmask;
-                    if (Settings.Default.Language)
-                        MessageBox.Show("Successfully modified");
-                    else
-                        MessageBox.Show("修改成功!");
-                }
-                else
-                {
-                    if (Settings.Default.Language)
-                        MessageBox.Show("Modification failed");
-                    else
-                        MessageBox.Show("修改失败!");
-                }
-            }
-        }
-
-        private void UpdateNetmask_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            if (isbtn)
-            {
-                mainForm.RealTempTimer.Enabled = true;
-                if (Settings.Default.Language)
-                    mainForm.tbxmessage.AppendText(DateTime.Now.ToString() + ":Run Device...\n");
-                else
-                    mainForm.tbxmessage.AppendText(DateTime.Now.ToString() + ":准备读取设备...\n");
-            }
-            mainForm.btnStop.Enabled = blend;
-            mainForm.btnStart.Enabled = blstart;
-            mainForm.isfouce = false;
+            return IpDAL.UpdateDeviceNetmask(device, value);
         }
     }
 }

@@ -48,7 +48,10 @@ namespace _1W340.Tests
 
         public static object Call(object target, string name, params object[] args)
         {
-            MethodInfo m = target.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo m = null;
+            // A form may inherit its handlers (UpdateNetmask from ModifyGateway): look in the base types too.
+            for (Type t = target.GetType(); m == null; t = t.BaseType)
+                m = t.GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
             return m.Invoke(target, args);
         }
 

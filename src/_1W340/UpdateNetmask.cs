@@ -24,8 +24,7 @@ namespace _1W340
         }
 
         /// <summary>
-        /// UpdateDeviceNetmask stores the new value in device.Netmask when the device accepted it. It
-        /// also returns true, without sending anything, when the pooled socket is not connected.
+        /// UpdateDeviceNetmask stores the new value in device.Netmask when the device accepted it.
         /// </summary>
         protected override bool Send(DeviceModel device, string value)
         {

@@ -666,7 +666,7 @@ namespace TcpTest.ADL
             byte[] resquestByte = new byte[4] 
                 {
                     Convert.ToByte("81",16), 
-                    Convert.ToByte("55"), 
+                    Convert.ToByte("55",16), 
                     Convert.ToByte("55",16),
                     Convert.ToByte("55",16)
                 };
@@ -685,15 +685,19 @@ namespace TcpTest.ADL
                     {
                         newByte[i] = bytes[i];
                     }
-                    if (newByte.Length == 5)
+                    if (newByte.Length == 4)
                     {
-                        for (int i = 0; i < 5; i++)
+                        for (int i = 0; i < 4; i++)
                         {
                             if (newByte[i] != resquestByte[i])
                             {
                                 flag = false;
                             }
                         }
+                    }
+                    else
+                    {
+                        flag = false;
                     }
                 }
                 catch (System.Exception ex)
@@ -968,8 +972,8 @@ namespace TcpTest.ADL
                                     }
                                     // The first byte of the record picks the type: 40 → DS18B20,
                                     // 32 → AD, 58 → PIO. The check on newbytes[4] > 0 makes
-                                    // DS18B20 the result for the first record whenever it matches
-                                    // first. id makes only the first match count.
+                                    // DS18B20 the result for any record that is not AD or PIO.
+                                    // id makes only the first match count.
                                     if (newbytes1[tantouid] == 40 && (tantouindex != -1 && id == 0))
                                     {
                                         antou.TantouType = "DS18B20";
@@ -978,7 +982,7 @@ namespace TcpTest.ADL
                                         id++;
                                         num++;
                                     }
-                                    if (newbytes1[4] > 0 && ((tantouindex != -1 && id == 0)))
+                                    if (newbytes1[4] > 0 && newbytes1[tantouid] != 32 && newbytes1[tantouid] != 58 && ((tantouindex != -1 && id == 0)))
                                     {
                                         antou.TantouType = "DS18B20";
                                         antou.Tantouname = "B" + tantouindex;
@@ -1107,7 +1111,7 @@ namespace TcpTest.ADL
         /// <summary>
         /// Reads thermocouple values: two bytes per probe from byte 4, counted by byte 3. Values
         /// map in order onto device.Tantoulist, so that list must hold the thermocouple probes in
-        /// module order. Any failure shuts the socket down and clears sbreak.
+        /// module order. Any failure shuts the socket down and sets sbreak.
         /// </summary>
         private static void GetMax6565Temp(byte[] by, Socket clienttest, DeviceModel device, ref bool sbreak)
         {
@@ -1173,7 +1177,7 @@ namespace TcpTest.ADL
             }
             catch (System.Exception ex)
             {
-                sbreak = false;
+                sbreak = true;
                 clienttest.Shutdown(SocketShutdown.Both);
             }
         }
@@ -1550,10 +1554,10 @@ namespace TcpTest.ADL
                     Thread.Sleep(100);
                     if (clienttest1.Connected)
                     {
-                        // The read is sent on clienttest, the socket passed in, while clienttest1
-                        // is the new connection. On success, clienttest1 is what replaces the
-                        // pooled entry.
-                        GetMax6565Temp(bytes6, clienttest, devicemodel, ref sbreak);
+                        // The read is sent on clienttest1, the new connection. On success,
+                        // clienttest1 is what replaces the pooled entry.
+                        sbreak = false;
+                        GetMax6565Temp(bytes6, clienttest1, devicemodel, ref sbreak);
                         if (!sbreak)
                         {
                             DBVellanix.sockets.Remove(devicemodel.Ip);
@@ -2349,7 +2353,7 @@ namespace TcpTest.ADL
                 }
             }
 
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -3038,7 +3042,7 @@ namespace TcpTest.ADL
             byte[] tdata = null;
             if (device.Type == "E") tdata = ReadData(clienttest, bytes1);
             else if (device.Type == "G") tdata = ReadData(clienttest, bytes2);
-            if (tdata[3] > 0)
+            if (tdata != null && tdata[3] > 0)
             {
                 int num = tdata[3];
                 int j = 4;
@@ -3182,7 +3186,7 @@ namespace TcpTest.ADL
             else if (device.Type == "G") newbytes = ReadData(clienttest, bytes2);
             bool flag = false;
             // With types other than E/G no command is sent, and newbytes stays null.
-            if (newbytes.Length == 4)
+            if (newbytes != null && newbytes.Length == 4)
             {
                 for (int i = 0; i < da.Length; i++)
                 {
@@ -3221,7 +3225,7 @@ namespace TcpTest.ADL
             };
             byte[] newbytes = ReadData(clienttest, command);
             bool flag = false;
-            if (newbytes.Length == 4)
+            if (newbytes != null && newbytes.Length == 4)
             {
                 for (int i = 0; i < da.Length; i++)
                 {
@@ -3260,7 +3264,7 @@ namespace TcpTest.ADL
             };
             byte[] newbytes = ReadData(clienttest, command);
             bool flag = false;
-            if (newbytes.Length == 4)
+            if (newbytes != null && newbytes.Length == 4)
             {
                 for (int i = 0; i < da.Length; i++)
                 {
@@ -3301,7 +3305,7 @@ namespace TcpTest.ADL
             if (device.Type == "E") newbytes = ReadData(clienttest, bytes1);
             else if (device.Type == "G") newbytes = ReadData(clienttest, bytes2);
             bool flag = false;
-            if (newbytes.Length == 4)
+            if (newbytes != null && newbytes.Length == 4)
             {
                 for (int i = 0; i < da.Length; i++)
                 {
@@ -3602,16 +3606,16 @@ namespace TcpTest.ADL
                 if (chizhitem > 0)
                 {
                     // Type 0 values are in 1/16 degree steps split into high and low bytes: 25.0 →
-                    // 400 → high 1, low 144. Non-positive values are written as a signed byte plus
-                    // 256.
+                    // 400 → high 1, low 144. Non-positive values are written as a 16-bit two's
+                    // complement.
                     l = (int)(chizhitem / 0.0625 / 256);
                     l1 = (int)(chizhitem / 0.0625 % 256);
                 }
                 else
                 {
-                    int ssss = 256 + Convert.ToSByte(chizhitem / 0.0625 / 256);
-                    l = ssss;
-                    int ssss1 = 256 + Convert.ToSByte(chizhitem / 0.0625 % 256);
+                    int ssss = (int)(chizhitem / 0.0625) & 0xFFFF;
+                    l = ssss >> 8;
+                    int ssss1 = ssss & 0xFF;
                     l1 = ssss1;
                 }
                 if (paojintem > 0)
@@ -3621,9 +3625,9 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    int ssss = 256 + Convert.ToSByte(paojintem / 0.0625 % 256);
-                    int ssss1 = 256 + Convert.ToSByte(paojintem / 0.0625 / 256);
-                    h = ssss;
+                    int ssss = (int)(paojintem / 0.0625) & 0xFFFF;
+                    int ssss1 = ssss >> 8;
+                    h = ssss & 0xFF;
                     h1 = ssss1;
                 }
             }
@@ -3632,25 +3636,25 @@ namespace TcpTest.ADL
                 if (chizhitem > 0)
                 {
                     l = (int)chizhitem;
-                    l1 = Convert.ToInt32((Convert.ToByte(chizhitem) >> 4 & 0xF) * 0.0625);
+                    l1 = ((int)((chizhitem - l) / 0.0625) & 0xF) << 4;
                 }
                 else
                 {
-                    int ssss = 256 + Convert.ToSByte(chizhitem);
-                    int ssss1 = 256 + Convert.ToSByte(Convert.ToDouble((ssss >> 4 & 0xF) * 0.0625));
-                    l = ssss;
+                    int ssss = ((int)(chizhitem / 0.0625) << 4) & 0xFFFF;
+                    int ssss1 = ssss & 0xFF;
+                    l = ssss >> 8;
                     l1 = ssss1;
                 }
                 if (paojintem > 0)
                 {
                     h = (int)paojintem;
-                    h1 = Convert.ToInt32((Convert.ToByte(paojintem) >> 4 & 0xF) * 0.0625);
+                    h1 = ((int)((paojintem - h) / 0.0625) & 0xF) << 4;
                 }
                 else
                 {
-                    int ssss = 256 + Convert.ToSByte(paojintem);
-                    int ssss1 = 256 + Convert.ToSByte(Convert.ToDouble((ssss >> 4 & 0xF) * 0.0625));
-                    h = ssss;
+                    int ssss = ((int)(paojintem / 0.0625) << 4) & 0xFFFF;
+                    int ssss1 = ssss & 0xFF;
+                    h = ssss >> 8;
                     h1 = ssss1;
                 }
             }
@@ -3716,7 +3720,7 @@ namespace TcpTest.ADL
                 }
                 catch (Exception ex)
                 {
-
+                    return false;
                 }
                 bool flag = true;
                 for (int j = 0; j < bytenum; j++)

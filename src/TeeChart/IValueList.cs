@@ -10,6 +10,7 @@ namespace TeeChart
 		/// </summary>
 		[ComImport]
 		[Guid( "B6C104AF-FB89-11D4-93C9-006008A7EED4" ) ]
+		[InterfaceType( ComInterfaceType.InterfaceIsIDispatch )]
 		public interface IValueList
 		{
 			#region Property Last

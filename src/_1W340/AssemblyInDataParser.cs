@@ -45,11 +45,12 @@ namespace _1W340
         /// <summary>
         /// Returns false when no line break is present, fewer than two non-empty lines exist, or a
         /// line holds more than one colon; a false result can leave partial pairs and a command
-        /// from an earlier call.
+        /// read before the failing line.
         /// </summary>
         public bool DecodeProtocolText(string protocolText)
         {
             m_header = "";
+            m_command = null;
             m_names.Clear();
             m_values.Clear();
 

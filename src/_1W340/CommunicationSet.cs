@@ -319,11 +319,11 @@ namespace _1W340
         /// </summary>
         public void Updatetools(string oldip,string newip, ToolStripItemCollection tools,TcpTest.Model.DeviceModel device)
         {
-            // Renames only the first menu item whose text is the old IP; if the item currently
-            // shows a device name, it is not found.
+            // Renames only the first menu item whose text is the old IP, or the device name
+            // followed by the old IP in parentheses.
             for (int i = 0; i < tools.Count; i++)
             {
-                if (tools[i].Text == oldip)
+                if (tools[i].Text == oldip || (device.DeviceName != null && tools[i].Text == device.DeviceName + "(" + oldip + ")"))
                 {
                     if (device.DeviceName == null)
                         tools[i].Text = newip;

@@ -57,6 +57,7 @@ namespace _1W340
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
+            if (cboips.SelectedItem == null) return;
             string ip = ((ComboBoxItem)cboips.SelectedItem).Value.ToString();
             DeviceModel deletedevice = IpDAL.GetDeviceModelByIp(ip);
             DltDevice(deletedevice);
@@ -184,7 +185,7 @@ namespace _1W340
             // it so FormClosing turns it back on.
             if (this.mainform.btnStop.Enabled || this.mainform.btnStart.Enabled)
             {
-                isbtn = true;
+                isbtn = this.mainform.RealTempTimer.Enabled;
                 this.mainform.RealTempTimer.Enabled = false;//取消读取设备
                 if (Properties.Settings.Default.Language)
                     this.mainform.tbxmessage.AppendText(DateTime.Now.ToString() + ":Stop operation equipment" + "\n");                
@@ -205,8 +206,7 @@ namespace _1W340
                 items.Value = item.Ip;
                 cboips.Items.Add(items);
             }
-            // With no devices, delete is disabled, because button1_Click casts SelectedItem and
-            // would fail on null.
+            // With no devices, delete is disabled.
             if (ArryModel.devicelist.Count == 0)
             {
                 button1.Enabled = false;
@@ -218,7 +218,8 @@ namespace _1W340
         private void cboips_SelectedIndexChanged(object sender, EventArgs e)
         {           
             // Runs after Items.Clear in DltDevice too, if a selection existed. SelectedItem may
-            // then be null and the cast throws.
+            // then be null, so the handler returns.
+            if (cboips.SelectedItem == null) return;
             string ip=((ComboBoxItem)cboips.SelectedItem).Value.ToString();
             DeviceModel devicel = IpDAL.GetDeviceModelByIp(ip);
             lblDeviceName.Text = devicel.DeviceName;

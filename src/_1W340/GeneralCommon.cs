@@ -933,7 +933,7 @@ namespace _1W340
                         }
                     }
                 }
-                return false;
+                return true;
             }
             catch
             {
@@ -964,9 +964,9 @@ namespace _1W340
                         if (j > 3)
                         {
 
-                            // Each byte is written as hex without zero padding before the two are
-                            // joined. For example, 01 and 2C give "12c", which is 300 in decimal.
-                            typename = Convert.ToString(data[4], 16) + Convert.ToString(data[5], 16);
+                            // Each byte is written as two hex digits before the two are joined.
+                            // For example, 01 and 2C give "012C", which is 300 in decimal.
+                            typename = data[4].ToString("X2") + data[5].ToString("X2");
                             typename = Convert.ToInt32(typename, 16).ToString();
 
                             // Left-pads to three digits, so a value of 7 becomes "007".

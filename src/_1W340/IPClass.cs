@@ -161,7 +161,11 @@ namespace _1W340
                                     // counts as found only if Connected is true at this point.
                                     connectDone = result.AsyncWaitHandle.WaitOne(500, true);//设置超时时间.500毫秒.                       
                                     #endregion 
-                                    // Sockets that fail to connect are never closed here.
+                                    // Sockets that fail to connect are closed here as well.
+                                    if (!scanSocket.Connected)
+                                    {
+                                        scanSocket.Close();
+                                    }
                                     if (scanSocket.Connected)
                                     {
                                         list.Add(ipaddress);                                       
@@ -259,6 +263,10 @@ namespace _1W340
                                        for (int i = 0; i < 5; i++)
                                         {
                                             Thread.Sleep(200);
+                                            if (i == 4 && !scanSocket.Connected)
+                                            {
+                                                scanSocket.Close();
+                                            }
                                             if (scanSocket.Connected)
                                             {
                                                 list.Add(ip1);                                               
@@ -304,15 +312,14 @@ namespace _1W340
 
                 this.refdata = new byte[tcpclient.ReceiveBufferSize];
                 ns.BeginRead(refdata, 0, refdata.Length, new AsyncCallback(ReadData), tcpclient);
-                // The client is closed right after BeginRead is issued, so ReadData may see its
-                // read end early or fail. Its exception is swallowed and banben stays unchanged.
-                tcpclient.Close();
+                // The client is closed by ReadData once the read completes.
              
             }
             catch (Exception)
             {
                 Connectbl = false;
-                mainForm.tbxmessage.AppendText(ip1 + "连接失败" + "\n");
+                string failip = ip1;
+                mainForm.BeginInvoke(new MethodInvoker(delegate { mainForm.tbxmessage.AppendText(failip + "连接失败" + "\n"); }));
             }
 
         }
@@ -330,6 +337,10 @@ namespace _1W340
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                ((TcpClient)iar.AsyncState).Close();
             }
         }
         /// <summary>

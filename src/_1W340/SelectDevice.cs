@@ -622,6 +622,10 @@ namespace _1W340
                                     this.Invoke(Form, new object[] { device });
 
                                 }
+                                else
+                                {
+                                    socket.Close();
+                                }
                             }
                             catch (Exception ex)
                             {

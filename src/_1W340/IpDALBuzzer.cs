@@ -107,9 +107,9 @@ namespace _1W340
                     // whatever has arrived, which may be less than a full frame.
                     Thread.Sleep(200);//睡200毫秒再接收消息
                     length = s.Receive(arrClientRecMsg);//服务端返回的数据
-                    // Only more than 4 bytes are checked, yet bytes up to index 18 are read; a
-                    // short reply throws and the empty catch keeps the old Buzzer.
-                    if (length > 4)
+                    // Bytes up to index 18 are read, so a reply shorter than 19 bytes is ignored
+                    // and the old Buzzer is kept.
+                    if (length > 18)
                     {
                         CsBuzzer buzzer = new CsBuzzer();
                         buzzer.TantouId = Convert.ToString(arrClientRecMsg[5]);
@@ -150,7 +150,7 @@ namespace _1W340
 
             Convert.ToByte("13", 16), //操作码
             Convert.ToByte("00", 16), //写参数
-            Convert.ToByte(buzzer.TantouId, 16),//班组
+            Convert.ToByte(buzzer.TantouId),//班组
             Convert.ToByte(buzzer.NumMoo),//号码
             btratio[0],btratio[1],//上限温度
             btviaration[0],btviaration[1],//上限回差温度

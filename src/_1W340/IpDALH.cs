@@ -297,16 +297,16 @@ namespace _1W340
             {
                 Socket clienttest = DBVellanix.sockets[device.Ip];
 
-                // The array is sized by the reported channel count but filled with typed channels
-                // in list order. Unclassified slots stay 0. More typed entries than the count
-                // throws, which returns false.
+                // The array is sized by the reported channel count and each typed channel fills
+                // the slot given by the number in its id. Unclassified slots stay 0. An id outside
+                // the count throws, which returns false.
                 double[] temxioayans = new double[device.VoltageCureeCount];
                 int countvount = 0;
                 for (int i = 0; i < device.Tantoulist.Count; i++)
                 {
                     if (device.Tantoulist[i].TantouType == "_A" || device.Tantoulist[i].TantouType == "_V")
                     {
-                        temxioayans[countvount] = device.Tantoulist[i].Temxiaoyan;
+                        temxioayans[Convert.ToInt32(device.Tantoulist[i].TantouId.Replace("V_", "").Replace("A_", ""))] = device.Tantoulist[i].Temxiaoyan;
                         countvount++;
                     }
                 }
@@ -676,9 +676,9 @@ namespace _1W340
 
         private void ModifyHostAddress_Load(object sender, EventArgs e)
         {
-            // Polling is paused only when one of the buttons was enabled. isbtn records this so
+            // Polling is paused only when the Stop button was enabled. isbtn records this so
             // that FormClosed restarts the timer only in that case.
-            if (mainForm.btnStop.Enabled || mainForm.btnStart.Enabled)
+            if (mainForm.btnStop.Enabled)
             {
                 isbtn = true;
                 mainForm.RealTempTimer.Enabled = false;

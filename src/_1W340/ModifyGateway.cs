@@ -36,9 +36,9 @@ namespace _1W340
 
         private void ModifyGateway_Load(object sender, EventArgs e)
         {
-            // Polling is paused only when one of the buttons was enabled; isbtn makes FormClosed
+            // Polling is paused only when the Stop button was enabled; isbtn makes FormClosed
             // restart it only in that case.
-            if (mainForm.btnStop.Enabled || mainForm.btnStart.Enabled)
+            if (mainForm.btnStop.Enabled)
             {
                 isbtn = true;
                 mainForm.RealTempTimer.Enabled = false;

@@ -880,7 +880,7 @@ namespace _1W340
             gvcount.DefaultCellStyle.Font = new Font("Tahoma", 14);
 
             //加载菜单
-            tsmshi.DropDownItems.Add(device.HideIp, null, shi_onclick);
+            tsmshi.DropDownItems.Add(device.HideIp, null, shi_onclick).Name = device.HideIp;
 
             //加载继电器
             if (device.Type == "B")
@@ -926,7 +926,7 @@ namespace _1W340
 
 
 
-                Button txtClose = new Button();
+                RadioButton txtClose = new RadioButton { Appearance = Appearance.Button };
                 txtClose.Text = "关闭内部继电器";
                 txtClose.AutoSize = true;
                 txtClose.Height = 30;
@@ -934,7 +934,7 @@ namespace _1W340
                 txtClose.Location = new Point(250, 20);
                 txtClose.Click += new EventHandler(btncolse_onclick);
 
-                Button txtopen = new Button();
+                RadioButton txtopen = new RadioButton { Appearance = Appearance.Button };
                 txtopen.Text = "打开内容继电器";
                 txtopen.Location = new Point(250, 55);
                 txtopen.AutoSize = true;
@@ -1090,10 +1090,10 @@ namespace _1W340
             DialogResult res;
 
             RadioButton btn = (RadioButton)sender;
-            // By the time Click fires, the radio button is already checked. This saves that state
-            // so a cancel or a failed command restores it.
-            bool btnName = btn.Checked;
+            // By the time Click fires, the radio button is already checked, so the state that a
+            // cancel or a failed command restores is taken from the device's relay status.
             DeviceModel d = IpDAL.GetDeviceModelByIp(btn.Tag.ToString());
+            bool btnName = d != null && d.InRelayStatus == 1;
             bool flag = false;
             // Polling is paused while the dialog and the relay command run. flag records whether
             // to restart it, so a timer that was already stopped stays stopped.
@@ -1128,8 +1128,8 @@ namespace _1W340
                 }
                 else
                 {
-                    // On failure, the Checked state saved at the start of the handler is put back.
-                    btn.Checked = btnName;
+                    // On failure, the state read at the start of the handler is put back.
+                    RestoreRelayChoice(btn, btnName, "colse");
                     if (Settings.Default.Language)
                         MessageBox.Show("open fail");
                     else
@@ -1138,7 +1138,7 @@ namespace _1W340
             }
             else
             {
-                btn.Checked = btnName;
+                RestoreRelayChoice(btn, btnName, "colse");
             }
             // The timer is restarted on every path, including cancel and failure, but only if it
             // was running before.
@@ -1158,8 +1158,8 @@ namespace _1W340
 
             RadioButton btn = (RadioButton)sender;
             // Same flow as btnopen_onclick, but it sends state 0.
-            bool btnName = btn.Checked;
             DeviceModel d = IpDAL.GetDeviceModelByIp(btn.Tag.ToString());
+            bool btnName = d == null || d.InRelayStatus != 1;
             bool flag = false;
             if (RealTempTimer.Enabled)
             {
@@ -1197,7 +1197,7 @@ namespace _1W340
                 }
                 else
                 {
-                    btn.Checked = btnName;
+                    RestoreRelayChoice(btn, btnName, "open");
                     if (Settings.Default.Language)
                         MessageBox.Show("colse fail");
                     else
@@ -1206,11 +1206,19 @@ namespace _1W340
             }
             else
             {
-                btn.Checked = btnName;
+                RestoreRelayChoice(btn, btnName, "open");
             }
             if (flag)
                 RealTempTimer.Enabled = true;
 
+        }
+
+        private static void RestoreRelayChoice(RadioButton btn, bool wasChecked, string otherName)
+        {
+            btn.Checked = wasChecked;
+            RadioButton other = btn.Parent == null ? null : btn.Parent.Controls[otherName] as RadioButton;
+            if (other != null)
+                other.Checked = !wasChecked;
         }
     }
 }

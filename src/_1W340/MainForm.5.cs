@@ -382,7 +382,7 @@ namespace _1W340
 
 
 
-                            if ((v_TantouModel.Tem >= chushi) && (v_TantouModel.Tem <= chushia) )//判断是否在这个规定的范围中
+                            if ((v_TantouModel.Tem >= chushi) && (v_TantouModel.Tem <= chushia) && (U.Length == 0 || v_TantouModel.Tem != ShH))//判断是否在这个规定的范围中
                             {
                                 // Only the display row gets the unit suffix. Objwangtu keeps a
                                 // bare number, formatted to two decimals.
@@ -439,6 +439,7 @@ namespace _1W340
                                     // though it is shown as "error".
                                     if ((v_TantouModel.Tem != ShH) && (v_TantouModel.DelayValue != null))
                                     {
+                                        int ukjStart = ukj == null ? 0 : ukj.Length;
                                         // The low check is an else branch, so a probe already
                                         // above its high limit is never reported as low in the
                                         // same pass.
@@ -458,9 +459,9 @@ namespace _1W340
                                             }
                                             zibaoao = true;
                                             // ukj keeps growing across all probes of this device
-                                            // and is never reset inside the loop. The whole text
-                                            // so far is what gets appended to alarmStr here.
-                                            alarmStr += ukj;
+                                            // and is never reset inside the loop. Only the line
+                                            // just added is appended to alarmStr here.
+                                            alarmStr += ukj.Substring(ukjStart);
                                         }
                                         else if (v_TantouModel.Tem < v_TantouModel.DelayValue)
                                         {
@@ -477,7 +478,7 @@ namespace _1W340
                             + v_TantouModel.Tem + " , Down Alarm temp " + v_TantouModel.DelayValue + "]" + ":";
                                             }
                                             zibaoao = true;
-                                            alarmStr += ukj;
+                                            alarmStr += ukj.Substring(ukjStart);
                                         }
                                     }
                                 }

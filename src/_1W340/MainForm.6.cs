@@ -409,7 +409,7 @@ namespace _1W340
                                 j++;
                                 if (!Settings.Default.Units)
                                 {
-                                    tantou.Avgtem=tantou.Mintem=tantou.Maxtem = 32 + tantou.Tem * canshu;
+                                    tantou.Avgtem=tantou.Mintem=tantou.Maxtem = tantou.Tem;
                                     titles[j] = (32 + tantou.Tem * canshu).ToString("F2") + "F";
                                     j++;
                                     titles[j] = (32 + tantou.Tem * canshu).ToString("F2") + "F";

@@ -867,9 +867,9 @@ namespace _1W340
         /// <param name="e"></param>
         private void 编辑ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Starts in-place label editing on the selected tree node. It throws if no node is
-            // selected.
-            this.treeView1.SelectedNode.BeginEdit();
+            // Starts in-place label editing on the selected tree node, if there is one.
+            if (this.treeView1.SelectedNode != null)
+                this.treeView1.SelectedNode.BeginEdit();
         }
 
         #endregion
@@ -879,7 +879,8 @@ namespace _1W340
 
         private void 编辑ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            this.treeView1.SelectedNode.BeginEdit();
+            if (this.treeView1.SelectedNode != null)
+                this.treeView1.SelectedNode.BeginEdit();
         }
         #endregion
 
@@ -920,7 +921,7 @@ namespace _1W340
 
             // Opens the CommunicationSet window, or reuses one that is already open. isfouce is
             // set before the window is shown.
-            string name = this.treeView1.SelectedNode.Name;
+            string name = this.treeView1.SelectedNode == null ? null : this.treeView1.SelectedNode.Name;
             isfouce = true;
             CommunicationSet openform = (CommunicationSet)ShowForm("CommunicationSet");
 

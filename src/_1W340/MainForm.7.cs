@@ -627,9 +627,9 @@ namespace _1W340
 
             // Tree levels: 0 is the root, 1 is a device, 2 is a probe. Only device nodes can be
             // deleted here. The node Name is the device IP.
-            string name = treeView1.SelectedNode.Name;
+            string name = treeView1.SelectedNode == null ? null : treeView1.SelectedNode.Name;
 
-            if (treeView1.SelectedNode.Level != 1)
+            if (treeView1.SelectedNode == null || treeView1.SelectedNode.Level != 1)
             {
                 cmsTreeView.Hide();
 

@@ -472,7 +472,7 @@ namespace _1W340
                             if (_1W340.Properties.Settings.Default.HumiLower!="" && _1W340.Properties.Settings.Default.HumiLower!=null)
                             {
                                 double d = Convert.ToDouble(_1W340.Properties.Settings.Default.HumiLower);
-                                double d2 = Convert.ToDouble(_1W340.Properties.Settings.Default.HumiUpper);
+                                double d2 = string.IsNullOrEmpty(_1W340.Properties.Settings.Default.HumiUpper) ? double.MaxValue : Convert.ToDouble(_1W340.Properties.Settings.Default.HumiUpper);
                                 if (tm.Hum != 0.1 && tm.Hum != null)
                                 {
                                     if (tm.Hum < d)
@@ -503,7 +503,7 @@ namespace _1W340
                             if (_1W340.Properties.Settings.Default.HumiUpper != "" && _1W340.Properties.Settings.Default.HumiUpper != null)
                             {
                                 double d = Convert.ToDouble(_1W340.Properties.Settings.Default.HumiUpper);
-                                double d2 = Convert.ToDouble(_1W340.Properties.Settings.Default.HumiLower);
+                                double d2 = string.IsNullOrEmpty(_1W340.Properties.Settings.Default.HumiLower) ? double.MinValue : Convert.ToDouble(_1W340.Properties.Settings.Default.HumiLower);
                                 if (tm.Hum != 0.1 && tm.Hum != null)
                                 {
                                     if (tm.Hum > d)

@@ -39,7 +39,10 @@ namespace _1W340
                        ? 1 : int.Parse(strAnother[2]) - int.Parse(strOne[2]);
             int index4 = (int.Parse(strAnother[3]) - int.Parse(strOne[3]) == 0)
                        ? 1 : int.Parse(strAnother[3]) - int.Parse(strOne[3]);
-            count = index1 * index2 * index3 * index4;
+            count = (((int.Parse(strAnother[0]) - int.Parse(strOne[0])) * 256
+                    + int.Parse(strAnother[1]) - int.Parse(strOne[1])) * 256
+                    + int.Parse(strAnother[2]) - int.Parse(strOne[2])) * 256
+                    + int.Parse(strAnother[3]) - int.Parse(strOne[3]) + 1;
             return count;
         }
 
@@ -514,6 +517,10 @@ namespace _1W340
                 else
                     mianForm.tbxmessage.AppendText("程序数据初始化...\n");
                 // 开始搜索
+                lock (o)
+                {
+                    i = 0;
+                }
                 thread = new Thread(SearchIP); // 新建一个线程开始搜索
                 thread.Start(); // 启动线程
                 button2.Visible = true;
@@ -544,11 +551,11 @@ namespace _1W340
 
             for (int seg1 = oneIP1; seg1 <= twoIP1; seg1++) // 搜索区间第一段IP
             {
-                for (int seg2 = oneIP2; seg2 <= twoIP2; seg2++) // 搜索区间第二段IP
+                for (int seg2 = (seg1 == oneIP1) ? oneIP2 : 0; seg2 <= ((seg1 == twoIP1) ? twoIP2 : 255); seg2++) // 搜索区间第二段IP
                 {
-                    for (int seg3 = oneIP3; seg3 <= twoIP3; seg3++) // 搜索区间第三段IP
+                    for (int seg3 = (seg1 == oneIP1 && seg2 == oneIP2) ? oneIP3 : 0; seg3 <= ((seg1 == twoIP1 && seg2 == twoIP2) ? twoIP3 : 255); seg3++) // 搜索区间第三段IP
                     {
-                        for (int seg4 = oneIP4; seg4 <= twoIP4; seg4++) // 搜索区间第四段IP
+                        for (int seg4 = (seg1 == oneIP1 && seg2 == oneIP2 && seg3 == oneIP3) ? oneIP4 : 0; seg4 <= ((seg1 == twoIP1 && seg2 == twoIP2 && seg3 == twoIP3) ? twoIP4 : 255); seg4++) // 搜索区间第四段IP
                         {
                             // Pause is checked only between addresses, so a connect that is
                             // already under way finishes first. done is reset by the pause button
@@ -712,7 +719,8 @@ namespace _1W340
             {
 
                 // 挂起和终止线程
-                if (thread.ThreadState == System.Threading.ThreadState.Running)
+                if (thread.ThreadState == System.Threading.ThreadState.Running ||
+                    (thread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0)
                     thread.Abort();
                 else if (thread.ThreadState == System.Threading.ThreadState.Suspended)
                 {

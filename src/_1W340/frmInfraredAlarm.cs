@@ -57,7 +57,8 @@ namespace _1W340
                 }
             }
             //默认选择  
-            cbbBrand.SelectedIndex = 0;
+            if (cbbBrand.Items.Count > 0)
+                cbbBrand.SelectedIndex = 0;
             cbbSet.SelectedIndex = 0;
             gb1rbOpen.Checked = true;
             gb1cbFunction.SelectedIndex = 0;
@@ -205,7 +206,10 @@ namespace _1W340
                 cbbBrand_SelectedIndexChanged(null, null);
                 cbbmodel.Text = model.ConditioningType;
             }
-            catch { }
+            catch
+            {
+                cbbBrand_SelectedIndexChanged(null, null);
+            }
             // The settings group is enabled only when the device has at least one supported probe.
             if (cbTantou.Text != "")
                 gbSet.Enabled = true;
@@ -267,6 +271,9 @@ namespace _1W340
             txtLatemax.Text = gmodel.CeilingHysteresisTemp;
             txtMin.Text = gmodel.OfflineTemp;
             txtLatemin.Text = gmodel.OfflineHysteresisTemp;
+            gb1cb1.Checked = gb1cb2.Checked = gb1cb3.Checked = gb1cb4.Checked = gb1cb5.Checked = gb1cb6.Checked = false;
+            gb2cb1.Checked = gb2cb2.Checked = gb2cb3.Checked = gb2cb4.Checked = gb2cb5.Checked = gb2cb6.Checked = false;
+            gb3cb1.Checked = gb3cb2.Checked = gb3cb3.Checked = gb3cb4.Checked = gb3cb5.Checked = gb3cb6.Checked = false;
             gb1cb1.Checked = gmodel.Gb1Check1;
             gb1rbOpen.Checked = gmodel._1isOpen1;
             gb1rbOFF.Checked = !gmodel._1isOpen1;
@@ -507,7 +514,7 @@ namespace _1W340
         {
             TextBox txt = sender as TextBox;
 
-            if (txt.Text.IndexOf(".") == txt.TextLength - 1)
+            if (txt.Text.EndsWith("."))
                 txt.Text += "0";
             if (txt.Text == "-")
                 txt.Text = "";

@@ -21,6 +21,7 @@ namespace _1W340
         /// </summary>
         private void frmItmesCurrev_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing) return;
             //隐藏窗体
             Form frm = (Form)sender;
             frm.Hide();

@@ -50,9 +50,9 @@ namespace _1W340
                     ddrSeacIp.Items.Add(cbb);
                 }
             }
-            // This assumes Tables[0] has at least one row. If GetData returns null or no brands,
-            // setting index 0 throws during Load.
-            cbbBrand.SelectedIndex = 0;
+            // The first brand is selected only when at least one brand was loaded.
+            if (cbbBrand.Items.Count > 0)
+                cbbBrand.SelectedIndex = 0;
         }
 
         void mDataBindCode()

@@ -34,7 +34,8 @@ namespace _1W340.Tests
         {
             var generic = App.Device("1-generic-smoke", 2);
             var relay = App.Device("2-relay-b", 5);
-            using (App app = App.Start(false, null, generic, relay))
+            var far = App.Device("1-generic-smoke", 252);
+            using (App app = App.Start(false, null, generic, relay, far))
             try
             {
                 SelectDevice search = Child<SelectDevice>(app);
@@ -56,6 +57,23 @@ namespace _1W340.Tests
                 string xml = AddressXml();
                 Assert.Contains(generic.Mac, xml);
                 Assert.Contains(relay.Mac, xml);
+
+                // a range across the third octet, e.g. 127.0.0.250-127.0.1.1
+                string[] net = App.Net.Split('.');
+                begin.Text = App.Ip(250);
+                end.Text = net[0] + "." + net[1] + "." + (int.Parse(net[2]) + 1) + ".1";
+                Ui.Click(search, "button1_Click");
+                Assert.True(Ui.PumpUntil(() => app.Polling, 60000), string.Join("|", app.Dialogs.Messages));
+                Assert.Equal(new[] { far.Ip }, ArryModel.devicelist.Select(d => d.Ip));
+
+                // stop ends the scan
+                begin.Text = App.Ip(7);
+                end.Text = App.Ip(200);
+                Ui.Click(search, "button1_Click");
+                Thread scan = (Thread)Ui.Field(search, "thread");
+                Ui.Pump(1500);
+                Ui.Click(search, "button2_Click");
+                Assert.True(Ui.PumpUntil(() => !scan.IsAlive, 5000));
             }
             finally { StopPolling(app); }
         }
@@ -117,6 +135,8 @@ namespace _1W340.Tests
                 Ui.Click(app.Main, "deleteDeviceToolStripMenuItem_Click");
                 DeleteDevice form = Child<DeleteDevice>(app);
                 ComboBox ips = Ui.Find<ComboBox>(form, "cboips");
+                Ui.Click(form, "button1_Click");
+                Assert.Single(ArryModel.devicelist);
                 ips.SelectedIndex = 0;
                 Ui.Click(form, "button1_Click");
                 Assert.Equal(2, app.Dialogs.Messages.Count(m => m.Contains("Deleted successfully!")));

@@ -90,6 +90,12 @@ namespace _1W340.Tests
 
                 Assert.Equal("0x81 1.5 35.5", "0x" + sim.RelayControl.ToString("X2") + " " + N(sim.RelayHysteresis) + " " + N(sim.RelayAlarm));
                 Assert.Equal("1 1.5 35.5", readBack.Kongzhitantou + " " + N(readBack.Chizhitem) + " " + N(readBack.Paojintem));
+
+                // a hysteresis of 0 °C, for a DS18B20 and for an FM75, whose alarm keeps its sixteenths
+                Assert.True(IpDAL.SetRelayInfo(device, 0, 1, 35.5, 0));
+                Assert.Equal("0 35.5", N(sim.RelayHysteresis) + " " + N(sim.RelayAlarm));
+                Assert.True(IpDAL.SetRelayInfo(device, 2, 0, 30.5, 0));
+                Assert.Equal("0xA0 0 30.5", "0x" + sim.RelayControl.ToString("X2") + " " + N(sim.RelayHysteresis) + " " + N(sim.RelayAlarm));
             }
         }
 

@@ -133,6 +133,7 @@ namespace _1W340.Tests
                 close.PerformClick();
                 Assert.True(app.Dialogs.Saw("colse fail"), string.Join("|", app.Dialogs.Messages));
                 Assert.Equal(1, relay.RelayState);
+                Assert.True(open.Checked && !close.Checked);
                 // polling resumes and puts the radio buttons back to the relay's real state
                 relay.Offline = false;
                 Assert.True(Ui.PumpUntil(() => open.Checked && !close.Checked, 20000));

@@ -480,6 +480,7 @@ namespace _1W340.Tests
         [InlineData("global humidity", "A", "SH10", 25.0, 70.0, "Temp:25.00C\tMaxTemp:25.00C\tMinTemp:25.00C\t25.00C\tHum:70.00\t")]
         [InlineData("global humidity", "A", "SH10", 25.0, 10.0, "Hum:10.00")]
         [InlineData("global humidity", "A", "SH10", 25.0, 40.0, "")]
+        [InlineData("global humidity low only", "A", "SH10", 25.0, 10.0, "Hum:10.00")]
         [InlineData("global high in F", "A", "DS18B20", 35.0, null, "Temp:95.00F")]
         // EmailDelimit: each probe's own limits
         [InlineData("probe", "A", "DS18B20", 35.0, null, "Temp:35.00C")]
@@ -500,6 +501,7 @@ namespace _1W340.Tests
                     case "global high": Settings.Default.EmailAll = true; Settings.Default.TemAlerting = "30"; break;
                     case "global low": Settings.Default.EmailAll = true; Settings.Default.Emaildelaying = "10"; break;
                     case "global humidity": Settings.Default.EmailAll = true; Settings.Default.HumiUpper = "60"; Settings.Default.HumiLower = "20"; break;
+                    case "global humidity low only": Settings.Default.EmailAll = true; Settings.Default.HumiUpper = ""; Settings.Default.HumiLower = "20"; break;
                     case "probe": Settings.Default.EmailDelimit = true; p.AlarmValue = 30; p.DelayValue = 10; break;
                     case "probe humidity": Settings.Default.EmailDelimit = true; p.HumiUpperlimit = 60; p.HumiLowerlimit = 20; break;
                     case "none": p.AlarmValue = 300; p.DelayValue = -10; break;

@@ -11,7 +11,7 @@ using static _1W340.Tests.DeviceForms;
 
 namespace _1W340.Tests
 {
-    /// <summary>Starting the program on stand-in devices and working its device forms, for the J39–J56 tests.</summary>
+    /// <summary>Starting the program on stand-in devices and working its device forms.</summary>
     static class DeviceForms
     {
         private static int uiSeen;
@@ -89,7 +89,7 @@ namespace _1W340.Tests
         }
     }
 
-    /// <summary>J39–J53: device setup, calibration and relay through the TestSensor form.</summary>
+    /// <summary>Device setup, calibration and relay through the TestSensor form.</summary>
     public class CalibrationTests
     {
         /// <summary>Type D (relay and LCD) with one probe of each calibratable kind; the FM75 is F1-2 (bus 2, port 1).</summary>
@@ -201,7 +201,7 @@ namespace _1W340.Tests
                 Assert.Equal(28.25, d.RelayHysteresis, 6);
                 Assert.Equal("H2", Ui.Find<Label>(form, "label14").Text);
 
-                // J42: clearing the relay control.
+                // Clearing the relay control.
                 Ui.Click(form, "button1_Click");
                 Assert.Equal("Succeed!", Said(app));
                 Assert.Equal(0, d.RelayControl);
@@ -378,7 +378,7 @@ namespace _1W340.Tests
                 Assert.Equal(new[] { 1, 3, 305, 280, -55, -40, 880, 440 }, new[] { d.BuzzerProbe, d.BuzzerNumMoo, d.BuzzerCeiling,
                     d.BuzzerCeilingHysteresis, d.BuzzerLower, d.BuzzerLowerHysteresis, d.BuzzerSoundMax, d.BuzzerSoundMin });
 
-                // J51: sounding the buzzer with the test values.
+                // Sounding the buzzer with the test values.
                 Ui.Find<RadioButton>(form, "testradbtnOn").Checked = true;
                 Ui.Click(form, "testbtnSend9_Click");
                 Assert.Equal("", Said(app));

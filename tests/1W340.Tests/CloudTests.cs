@@ -12,7 +12,7 @@ using Xunit;
 
 namespace _1W340.Tests
 {
-    /// <summary>J57-J61: the account login, configuring devices for the relay, remote devices, registration.</summary>
+    /// <summary>The account login, configuring devices for the relay, remote devices, registration.</summary>
     public class CloudTests
     {
         const string User = "cloud_user", Password = "secret1";

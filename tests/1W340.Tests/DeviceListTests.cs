@@ -7,7 +7,7 @@ using Xunit;
 
 namespace _1W340.Tests
 {
-    /// <summary>J03, J04, J05, J17: searching, adding, deleting and renaming devices.</summary>
+    /// <summary>Searching, adding, deleting and renaming devices.</summary>
     public class DeviceListTests
     {
         private static string AddressXml()

@@ -12,7 +12,7 @@ namespace _1W340.Tests
 {
     /// <summary>
     /// The device jobs through IpDAL as the program joins them, against the device stand-in: the read
-    /// when a device is added (R1), one poll (J07), one set command per device family, the failure
+    /// when a device is added, one poll, one set command per device family, the failure
     /// paths, and the decoding rules of signed readings.
     /// </summary>
     public class DeviceProtocolTests

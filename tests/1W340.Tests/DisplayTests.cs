@@ -13,7 +13,7 @@ using Xunit;
 namespace _1W340.Tests
 {
     /// <summary>
-    /// J08–J14: the real-time table, the per-device real-time window and its relay, the log and
+    /// The real-time table, the per-device real-time window and its relay, the log and
     /// curve windows, the composite curve and the live tiles; and the table rules they rest on.
     /// </summary>
     public class DisplayTests

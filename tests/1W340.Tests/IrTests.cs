@@ -12,7 +12,7 @@ using static _1W340.Tests.DeviceForms;
 
 namespace _1W340.Tests
 {
-    /// <summary>J54–J56: the air conditioner behind a 1W340G_V device's infrared emitter.</summary>
+    /// <summary>The air conditioner behind a 1W340G_V device's infrared emitter.</summary>
     public class IrTests
     {
         /// <summary>A 1W340G_V device set to code set 011 (Midea), with an FM75 (id 2) and an SH10 (id 1).</summary>
@@ -171,7 +171,7 @@ namespace _1W340.Tests
             return BitConverter.ToString(bytes, at, count).Replace('-', ' ');
         }
 
-        // The rule J56 rests on: the 59-byte plan frame, three 5-byte action slots per group at fixed places.
+        // The rule the alarm actions rest on: the 59-byte plan frame, three 5-byte action slots per group at fixed places.
 
         [Theory]
         // Group 1 (ceiling) at 10: power on, check byte 04^FF^08^08.

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace _1W340.Tests
 {
-    /// <summary>J01 (no saved devices), J02, J06, J07, J15, J16, J33: the main window's own buttons and menus.</summary>
+    /// <summary>The main window's own buttons and menus.</summary>
     public class MainWindowTests : IDisposable
     {
         /// <summary>

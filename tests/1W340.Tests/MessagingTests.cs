@@ -11,7 +11,7 @@ using Xunit;
 
 namespace _1W340.Tests
 {
-    /// <summary>J62 MSN report, J63 Skype helper text, J64 update check, J65 help windows, J66 ShowData.</summary>
+    /// <summary>MSN report, Skype helper text, update check, help windows, ShowData.</summary>
     public class MessagingTests : IDisposable
     {
         /// <summary>As in MainWindowTests: Mono's TextBox layout slips are let pass, any other UI exception fails the test.</summary>

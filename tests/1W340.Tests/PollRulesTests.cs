@@ -3,7 +3,7 @@ using Xunit;
 
 namespace _1W340.Tests
 {
-    /// <summary>Rules the polling job (J07) rests on.</summary>
+    /// <summary>Rules the polling job rests on.</summary>
     public class PollRulesTests
     {
         [Theory]

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace _1W340.Tests
 {
-    /// <summary>J18-J24: data files, alarm log, alarm sound and e-mail, e-mail setup, alarm switches and limits.</summary>
+    /// <summary>Data files, alarm log, alarm sound and e-mail, e-mail setup, alarm switches and limits.</summary>
     public class RecordingAlarmTests : IDisposable
     {
         /// <summary>
@@ -112,7 +112,7 @@ namespace _1W340.Tests
             public void Dispose() { action(); }
         }
 
-        // ---------------------------------------------------------------- J18, J19, J20
+        // ---------------------------------------------------------------- data files
 
         [Fact]
         public void PollsAreRecordedToDataFilesThatOpenInFileWindow()
@@ -156,7 +156,7 @@ namespace _1W340.Tests
                 generic.Smoke = true;
                 Assert.True(Ui.PumpUntil(smokeRow, 40000), app.Main.tbxmessage.Text);
 
-                // J19: the saved file opens in the file window, a grid row per line
+                // the saved file opens in the file window, a grid row per line
                 Ui.Click(app.Main, "ToolStripMenuSelectFile_Click");
                 frmFilesOpen window = Open<frmFilesOpen>();
                 try
@@ -222,7 +222,7 @@ namespace _1W340.Tests
             }
         }
 
-        // ---------------------------------------------------------------- J21, J22
+        // ---------------------------------------------------------------- alarms
 
         [Fact]
         public void ProbePastLimitSoundsAlarmAndMailsReadingsOnceEmailIsSetUp()
@@ -249,11 +249,11 @@ namespace _1W340.Tests
                     Ui.Pump(1000);
                     Assert.DoesNotContain("incomplete", app.Main.tbxmessage.Text);
 
-                    // past the limit with no e-mail set up (J22): reported, nothing sent
+                    // past the limit with no e-mail set up: reported, nothing sent
                     probe.Value = 45;
                     Assert.True(Ui.PumpUntil(() => app.Main.tbxmessage.Text.Contains("E-mail setup is incomplete"), 20000), app.Main.tbxmessage.Text);
 
-                    // J22: the e-mail setup is kept
+                    // the e-mail setup is kept
                     Ui.Click(app.Main, "emailToolStripMenuItem_Click");
                     TEMPerV21.Email form = Open<TEMPerV21.Email>();
                     Ui.Find<TextBox>(form, "txtServer").Text = App.Ip(1);
@@ -329,7 +329,7 @@ namespace _1W340.Tests
             finally { sink.Stop(); }
         }
 
-        // ---------------------------------------------------------------- J23, J24
+        // ---------------------------------------------------------------- alarm switches and limits
 
         [Fact]
         public void AlarmSwitchesAndSoundFileAreSavedFromSettingForm()

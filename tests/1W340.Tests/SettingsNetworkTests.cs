@@ -11,7 +11,7 @@ using Xunit;
 
 namespace _1W340.Tests
 {
-    /// <summary>J25–J32 program settings and J34–J37 device network configuration.</summary>
+    /// <summary>Program settings and device network configuration.</summary>
     public class SettingsNetworkTests
     {
         private static T Child<T>(App app) where T : Form

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace _1W340.Tests
 {
-    /// <summary>J01, J02, J06, J07: start-up, restoring the saved devices, and polling.</summary>
+    /// <summary>Start-up, restoring the saved devices, and polling.</summary>
     public class StartupTests
     {
         [Fact]

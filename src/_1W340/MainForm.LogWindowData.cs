@@ -291,8 +291,8 @@ namespace _1W340
                         object[] velues = new object[dataGridView1.Columns.Count];//数据集合
                         bool zibaoao = false;//报警反馈
                         bool zibaosh = false;//报警反馈
-                        string ukj = null;
-                        string hus = null;
+                        string alarmText = null;
+                        string alarmFlags = null;
                         // With exactly two columns there is no room for any probe cell, so nothing
                         // is sent to the grid.
                         if (Objwangtu.Length == 2)
@@ -439,7 +439,7 @@ namespace _1W340
                                     // though it is shown as "error".
                                     if ((v_TantouModel.Tem != ShH) && (v_TantouModel.DelayValue != null))
                                     {
-                                        int ukjStart = ukj == null ? 0 : ukj.Length;
+                                        int alarmTextStart = alarmText == null ? 0 : alarmText.Length;
                                         // The low check is an else branch, so a probe already
                                         // above its high limit is never reported as low in the
                                         // same pass.
@@ -447,38 +447,38 @@ namespace _1W340
                                         {
                                             if (!Properties.Settings.Default.Language)
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                                    device.DeviceName + "(" + device.HideIp + ")" + ":" + Objwangtu[1] + ":[" +
                                                    v_TantouModel.Tantouname + " 温度 " + v_TantouModel.Tem + " ,高温报警温度 " + v_TantouModel.AlarmValue + "]" + ":";
                                             }
                                             else
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                                    device.DeviceName + "(" + device.HideIp + ")" + ":" + Objwangtu[1] + ":[" +
                                                    v_TantouModel.Tantouname + " Temp " + v_TantouModel.Tem + " , top Alarm temp " + v_TantouModel.AlarmValue + "]" + ":";
                                             }
                                             zibaoao = true;
-                                            // ukj keeps growing across all probes of this device
+                                            // alarmText keeps growing across all probes of this device
                                             // and is never reset inside the loop. Only the line
                                             // just added is appended to alarmStr here.
-                                            alarmStr += ukj.Substring(ukjStart);
+                                            alarmStr += alarmText.Substring(alarmTextStart);
                                         }
                                         else if (v_TantouModel.Tem < v_TantouModel.DelayValue)
                                         {
                                             if (!Properties.Settings.Default.Language)
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                device.DeviceName + "(" + device.HideIp + ")" + ":" + Objwangtu[1] + ":[" + v_TantouModel.Tantouname + " 温度 "
                                     + v_TantouModel.Tem + " ,低温报警温度 " + v_TantouModel.DelayValue + "]" + ":";
                                             }
                                             else
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                        device.DeviceName + "(" + device.HideIp + ")" + ":" + Objwangtu[1] + ":[" + v_TantouModel.Tantouname + " Temp "
                             + v_TantouModel.Tem + " , Down Alarm temp " + v_TantouModel.DelayValue + "]" + ":";
                                             }
                                             zibaoao = true;
-                                            alarmStr += ukj.Substring(ukjStart);
+                                            alarmStr += alarmText.Substring(alarmTextStart);
                                         }
                                     }
                                 }
@@ -499,13 +499,13 @@ namespace _1W340
                                         {
                                             if (!Properties.Settings.Default.Language)
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                               device.HideIp + ":" + Objwangtu[1] + ":[" +
                                               v_TantouModel.Tantouname + " 温度 " + v_TantouModel.Tem + " ,高温报警温度 " + warnask + "]" + ":";
                                                                                                    }
             else
                                     {
-                                        ukj = ukj + Environment.NewLine +
+                                        alarmText = alarmText + Environment.NewLine +
                                                    device.HideIp + ":" + Objwangtu[1] + ":[" +
                                                    v_TantouModel.Tantouname + " Temp " + v_TantouModel.Tem + " , top Alarm temp " + warnask + "]" + ":";
                                             }
@@ -524,13 +524,13 @@ namespace _1W340
                                         {
                                             if (!Properties.Settings.Default.Language)
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                                     device.HideIp + ":" + Objwangtu[1] + ":[" + v_TantouModel.Tantouname + " 温度 "
                                                      + v_TantouModel.Tem + " ,低温报警温度 " + warskda + "]" + ":";  
                                             }
                                             else
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                                             device.HideIp + ":" + Objwangtu[1] + ":[" + v_TantouModel.Tantouname + " Temp "
                                                                  + v_TantouModel.Tem + " , Down Alarm temp " + warskda + "]" + ":";
                                             }
@@ -587,13 +587,13 @@ namespace _1W340
                                         {
                                             if (!Properties.Settings.Default.Language)
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                            device.HideIp + ":" + Objwangtu[1] + ":[" + v_TantouModel.Tantouname + " 湿度 "
                                                 + v_TantouModel.Hum + " ,报警湿度 " + v_TantouModel.HumiUpperlimit + "]" + ":"; 
                                             }
                                             else
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                               device.HideIp + ":" + Objwangtu[1] + ":[" + v_TantouModel.Tantouname + " Humm "
                                                + v_TantouModel.Hum + " , Alarm Hum " + v_TantouModel.HumiUpperlimit + "]" + ":";
                                             }
@@ -611,13 +611,13 @@ namespace _1W340
                                         {
                                             if (!Properties.Settings.Default.Language)
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                            device.HideIp + ":" + Objwangtu[1] + ":[" + v_TantouModel.Tantouname + " 湿度 "
                                                 + v_TantouModel.Hum + " ,报警湿度 " + v_TantouModel.HumiLowerlimit + "]" + ":";
                                             }
                                             else
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                                 device.HideIp + ":" + Objwangtu[1] + ":[" + v_TantouModel.Tantouname + " Hum "
                                                  + v_TantouModel.Hum + " , Alarm HumTemp " + v_TantouModel.HumiLowerlimit + "]" + ":";
                                             }
@@ -640,13 +640,13 @@ namespace _1W340
                                         {
                                             if (!Properties.Settings.Default.Language)
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                            device.HideIp + ":" + Objwangtu[1] + ":[" + v_TantouModel.Tantouname + " 湿度 "
                                                 + v_TantouModel.Hum + " ,报警湿度 " + warnask + "]" + ":";
                                             }
                                             else
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                                 device.HideIp + ":" + Objwangtu[1] + ":[" + v_TantouModel.Tantouname + " Hum "
                                                  + v_TantouModel.Hum + " , Alarm HumTemp " + warnask + "]" + ":";
                                             }
@@ -664,13 +664,13 @@ namespace _1W340
                                         {
                                             if (!Properties.Settings.Default.Language)
                                             {
-                                               ukj = ukj + Environment.NewLine +
+                                               alarmText = alarmText + Environment.NewLine +
                                             device.HideIp + ":" + Objwangtu[1] + ":[" + v_TantouModel.Tantouname + " 湿度 "
                                                  + v_TantouModel.Hum + " ,报警湿度 " + warskda + "]" + ":";
                                             }
                                             else
                                             {
-                                                ukj = ukj + Environment.NewLine +
+                                                alarmText = alarmText + Environment.NewLine +
                                             device.HideIp + ":" + Objwangtu[1] + ":[" + v_TantouModel.Tantouname + " Hum "
                                                 + v_TantouModel.Hum + " , Alarm HumTemp " + warskda + "]" + ":";
                                             }
@@ -684,25 +684,25 @@ namespace _1W340
                             k++;
                                   }
 
-                                  // hus gathers a short flag list for the grid. The first entry
+                                  // alarmFlags gathers a short flag list for the grid. The first entry
                                   // starts with a comma, giving text like
                                   // ",P1-Temp：Alarm,P1-Hum：Alarm,". Both flags are cleared here,
                                   // so each probe starts without an alarm.
                                   if (zibaoao)// 温度
                                 {
-                                    if (string.IsNullOrEmpty(hus))
-                                        hus = "," + v_TantouModel.Tantouname + "-Temp：Alarm,";
+                                    if (string.IsNullOrEmpty(alarmFlags))
+                                        alarmFlags = "," + v_TantouModel.Tantouname + "-Temp：Alarm,";
                                     else
-                                        hus = hus + v_TantouModel.Tantouname + "-Temp：Alarm,";
+                                        alarmFlags = alarmFlags + v_TantouModel.Tantouname + "-Temp：Alarm,";
 
                                     zibaoao = !zibaoao;
                                 }
                                 if (zibaosh)//湿度
                                 {
-                                    if (string.IsNullOrEmpty(hus))
-                                        hus = "," + v_TantouModel.Tantouname + "-Hum：Alarm,";
+                                    if (string.IsNullOrEmpty(alarmFlags))
+                                        alarmFlags = "," + v_TantouModel.Tantouname + "-Hum：Alarm,";
                                     else
-                                        hus = hus + v_TantouModel.Tantouname + "-Hum：Alarm,";
+                                        alarmFlags = alarmFlags + v_TantouModel.Tantouname + "-Hum：Alarm,";
 
                                     zibaosh = !zibaosh;
                                 }
@@ -713,14 +713,14 @@ namespace _1W340
                         {
                             if (TcpCommand.smokes[device.Ip].Contains("On"))
                             {
-                                hus += ",On";
+                                alarmFlags += ",On";
                             }
                         }
                         //////
                         changgvt wgc = new changgvt(chang);
                         // Both rows, the flag list and the accumulated alarm text are handed to
-                        // chang on the UI thread. ukj is null when no alarm fired.
-                        this.Invoke(wgc, new object[] { device, dataGridView1, velues, Objwangtu, hus, ukj });
+                        // chang on the UI thread. alarmText is null when no alarm fired.
+                        this.Invoke(wgc, new object[] { device, dataGridView1, velues, Objwangtu, alarmFlags, alarmText });
                         // Only the first matching form is updated; any other open forms for this
                         // device are left as they are.
                         break;

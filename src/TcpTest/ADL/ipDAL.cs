@@ -3613,10 +3613,9 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    int ssss = (int)(chizhitem / 0.0625) & 0xFFFF;
-                    l = ssss >> 8;
-                    int ssss1 = ssss & 0xFF;
-                    l1 = ssss1;
+                    int steps = (int)(chizhitem / 0.0625) & 0xFFFF;
+                    l = steps >> 8;
+                    l1 = steps & 0xFF;
                 }
                 if (paojintem > 0)
                 {
@@ -3625,10 +3624,9 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    int ssss = (int)(paojintem / 0.0625) & 0xFFFF;
-                    int ssss1 = ssss >> 8;
-                    h = ssss & 0xFF;
-                    h1 = ssss1;
+                    int steps = (int)(paojintem / 0.0625) & 0xFFFF;
+                    h = steps & 0xFF;
+                    h1 = steps >> 8;
                 }
             }
             if (type == 2)
@@ -3640,10 +3638,9 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    int ssss = ((int)(chizhitem / 0.0625) << 4) & 0xFFFF;
-                    int ssss1 = ssss & 0xFF;
-                    l = ssss >> 8;
-                    l1 = ssss1;
+                    int steps = ((int)(chizhitem / 0.0625) << 4) & 0xFFFF;
+                    l = steps >> 8;
+                    l1 = steps & 0xFF;
                 }
                 if (paojintem > 0)
                 {
@@ -3652,10 +3649,9 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    int ssss = ((int)(paojintem / 0.0625) << 4) & 0xFFFF;
-                    int ssss1 = ssss & 0xFF;
-                    h = ssss >> 8;
-                    h1 = ssss1;
+                    int steps = ((int)(paojintem / 0.0625) << 4) & 0xFFFF;
+                    h = steps >> 8;
+                    h1 = steps & 0xFF;
                 }
             }
             if (type == 3)

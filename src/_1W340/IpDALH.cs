@@ -301,13 +301,11 @@ namespace _1W340
                 // the slot given by the number in its id. Unclassified slots stay 0. An id outside
                 // the count throws, which returns false.
                 double[] temxioayans = new double[device.VoltageCureeCount];
-                int countvount = 0;
                 for (int i = 0; i < device.Tantoulist.Count; i++)
                 {
                     if (device.Tantoulist[i].TantouType == "_A" || device.Tantoulist[i].TantouType == "_V")
                     {
                         temxioayans[Convert.ToInt32(device.Tantoulist[i].TantouId.Replace("V_", "").Replace("A_", ""))] = device.Tantoulist[i].Temxiaoyan;
-                        countvount++;
                     }
                 }
                 // Frame layout is bb 81 10 01, the channel count, one big-endian pair per channel,

@@ -31,14 +31,6 @@ namespace _1W340
             int count = 0;
             string[] strOne = tBIPStart.Trim().Split('.'); // 前段IP
             string[] strAnother = tBIPEnd.Trim().Split('.'); // 后段IP
-            int index1 = (int.Parse(strAnother[0]) - int.Parse(strOne[0]) == 0)
-                       ? 1 : int.Parse(strAnother[0]) - int.Parse(strOne[0]);
-            int index2 = (int.Parse(strAnother[1]) - int.Parse(strOne[1]) == 0)
-                       ? 1 : int.Parse(strAnother[1]) - int.Parse(strOne[1]);
-            int index3 = (int.Parse(strAnother[2]) - int.Parse(strOne[2]) == 0)
-                       ? 1 : int.Parse(strAnother[2]) - int.Parse(strOne[2]);
-            int index4 = (int.Parse(strAnother[3]) - int.Parse(strOne[3]) == 0)
-                       ? 1 : int.Parse(strAnother[3]) - int.Parse(strOne[3]);
             count = (((int.Parse(strAnother[0]) - int.Parse(strOne[0])) * 256
                     + int.Parse(strAnother[1]) - int.Parse(strOne[1])) * 256
                     + int.Parse(strAnother[2]) - int.Parse(strOne[2])) * 256

@@ -681,7 +681,7 @@ namespace _1W340
         {
             switch (m.Msg)
             {
-                case 0x004A: // WM_COPYDATA
+                case ProcessMessage.WM_COPYDATA:
 
                     MessageStruct.COPYDATASTRUCT cpd = new MessageStruct.COPYDATASTRUCT();
                     Type t = cpd.GetType();

@@ -174,16 +174,16 @@ namespace TEMPerV21
                                         else
                                         {
                                             double sval = cdm.Voltage1;
-                                            string dgg = "";
+                                            string voltageText = "";
                                             if (!Settings.Default.VoltageUnit)
                                             {
                                                 // The unit setting is false for millivolts. For
                                                 // example, 0.0123456 V gives Math.Round(12.3456, 4),
                                                 // printed as 12.3456mV.
-                                                dgg = Math.Round(sval * 1000, 4).ToString() + "mV";
+                                                voltageText = Math.Round(sval * 1000, 4).ToString() + "mV";
                                             }
-                                            else dgg = sval.ToString() + "V";
-                                            strlistr = strlistr + "Voltage " + channel + ":" + dgg + "\t";
+                                            else voltageText = sval.ToString() + "V";
+                                            strlistr = strlistr + "Voltage " + channel + ":" + voltageText + "\t";
                                         }
                                     }
                                     if (channel == 2)
@@ -195,13 +195,13 @@ namespace TEMPerV21
                                         else
                                         {
                                             double sval = cdm.Voltage2;
-                                            string dgg = "";
+                                            string voltageText = "";
                                             if (!Settings.Default.VoltageUnit)
                                             {
-                                                dgg = Math.Round(sval * 1000, 4).ToString() + "mV";
+                                                voltageText = Math.Round(sval * 1000, 4).ToString() + "mV";
                                             }
-                                            else dgg = sval.ToString() + "V";
-                                            strlistr = strlistr + "Voltage " + channel + ":" + dgg + "\t";
+                                            else voltageText = sval.ToString() + "V";
+                                            strlistr = strlistr + "Voltage " + channel + ":" + voltageText + "\t";
 
                                         }
                                     }
@@ -214,13 +214,13 @@ namespace TEMPerV21
                                         else
                                         {
                                             double sval = cdm.Voltage3;
-                                            string dgg = "";
+                                            string voltageText = "";
                                             if (!Settings.Default.VoltageUnit)
                                             {
-                                                dgg = Math.Round(sval * 1000, 4).ToString() + "mV";
+                                                voltageText = Math.Round(sval * 1000, 4).ToString() + "mV";
                                             }
-                                            else dgg = sval.ToString() + "V";
-                                            strlistr = strlistr + "Voltage " + channel + ":" + dgg + "\t";
+                                            else voltageText = sval.ToString() + "V";
+                                            strlistr = strlistr + "Voltage " + channel + ":" + voltageText + "\t";
 
                                         }
                                     }
@@ -233,13 +233,13 @@ namespace TEMPerV21
                                         else
                                         {
                                             double sval = cdm.Voltage4;
-                                            string dgg = "";
+                                            string voltageText = "";
                                             if (!Settings.Default.VoltageUnit)
                                             {
-                                                dgg = Math.Round(sval * 1000, 4).ToString() + "mV";
+                                                voltageText = Math.Round(sval * 1000, 4).ToString() + "mV";
                                             }
-                                            else dgg = sval.ToString() + "V";
-                                            strlistr = strlistr + "Voltage " + channel + ":" + dgg + "\t";
+                                            else voltageText = sval.ToString() + "V";
+                                            strlistr = strlistr + "Voltage " + channel + ":" + voltageText + "\t";
 
                                         }
                                     }
@@ -253,13 +253,13 @@ namespace TEMPerV21
                                     else
                                     {
                                         double sval = cdm.MaxVoltage[j].Value;
-                                        string dgg = "";
+                                        string voltageText = "";
                                         if (!Settings.Default.VoltageUnit)
                                         {
-                                            dgg = Math.Round(sval * 1000, 4).ToString() + "mV";
+                                            voltageText = Math.Round(sval * 1000, 4).ToString() + "mV";
                                         }
-                                        else dgg = Math.Round(sval, 4) + "V";
-                                        strlistr = strlistr + "MaxVoltage:" + dgg + "\t";
+                                        else voltageText = Math.Round(sval, 4) + "V";
+                                        strlistr = strlistr + "MaxVoltage:" + voltageText + "\t";
 
                                     }
 
@@ -270,13 +270,13 @@ namespace TEMPerV21
                                     else
                                     {
                                         double sval = cdm.MinVoltage[j].Value;
-                                        string dgg = "";
+                                        string voltageText = "";
                                         if (!Settings.Default.VoltageUnit)
                                         {
-                                            dgg = Math.Round(sval * 1000, 4).ToString() + "mV";
+                                            voltageText = Math.Round(sval * 1000, 4).ToString() + "mV";
                                         }
-                                        else dgg = Math.Round(sval, 4) + "V";
-                                        strlistr = strlistr + "MinVoltage:" + dgg + "\t";
+                                        else voltageText = Math.Round(sval, 4) + "V";
+                                        strlistr = strlistr + "MinVoltage:" + voltageText + "\t";
 
                                     }
 
@@ -289,13 +289,13 @@ namespace TEMPerV21
                                     else
                                     {
                                         double sval = cdm.AvgVoltage[j].Value;
-                                        string dgg = "";
+                                        string voltageText = "";
                                         if (!Settings.Default.VoltageUnit)
                                         {
-                                            dgg = Math.Round(sval * 1000, 4).ToString() + "mV";
+                                            voltageText = Math.Round(sval * 1000, 4).ToString() + "mV";
                                         }
-                                        else dgg = Math.Round(sval, 4) + "V";
-                                        strlistr = strlistr + "AvgVoltage:" + dgg + "\n";
+                                        else voltageText = Math.Round(sval, 4) + "V";
+                                        strlistr = strlistr + "AvgVoltage:" + voltageText + "\n";
 
                                     }
                                     channel++;

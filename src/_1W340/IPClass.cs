@@ -450,10 +450,10 @@ namespace _1W340
                     int j = i;
 
                     n = j;
-                    int kj = j + 8;
+                    int recordEnd = j + 8;
                     int flag = 0;
                     TantouModel tt = new TantouModel();
-                    for (; j < kj; j++)
+                    for (; j < recordEnd; j++)
                     {
                         if (flag == 0)
                         {
@@ -546,10 +546,10 @@ namespace _1W340
                         int j = i;
                         n = j;
                        
-                        int kj = j + 8;
+                        int recordEnd = j + 8;
                         int flag = 0;
                         TantouModel tt = new TantouModel();
-                        for (; j < kj; j++)
+                        for (; j < recordEnd; j++)
                         {
                             if (flag == 0)
                             {

@@ -222,16 +222,16 @@ namespace _1W340
         {
 
             
-            double fords = truecount;
-            double zhong = conncount;
-            double yu = fords / zhong;
+            double successes = truecount;
+            double attempts = conncount;
+            double share = successes / attempts;
             // With zero tries the ratio is NaN or infinity and fails this range test. Any value
             // outside 0 to 1 resets the try count to the success count instead of showing a bad
             // figure.
-            if (yu >= 0 && yu <= 1)
+            if (share >= 0 && share <= 1)
             {
-                yu *= 100;
-                lblintervalue.Text = yu.ToString("F2");
+                share *= 100;
+                lblintervalue.Text = share.ToString("F2");
             }
             else
             {

@@ -285,15 +285,15 @@ namespace _1W340
                     Properties.Settings.Default.TimeIntervalM = Convert.ToInt32(numericUpDown2.Value);
                     Properties.Settings.Default.TimeIntervalH = Convert.ToInt32(numericUpDown3.Value);
                     int totaltime = 0;
-                    int minnum = Properties.Settings.Default.TimeLag;
-                    int mum = Properties.Settings.Default.TimeIntervalM;
-                    int hmum = Properties.Settings.Default.TimeIntervalH;
+                    int seconds = Properties.Settings.Default.TimeLag;
+                    int minutes = Properties.Settings.Default.TimeIntervalM;
+                    int hours = Properties.Settings.Default.TimeIntervalH;
                     // Interval is in milliseconds. For example 3 s gives 3000, and 30 s, 5 min, 1
                     // h give 30000 + 300000 + 3600000 = 3930000. The largest input (59 s, 59 min,
                     // 24 h) is 89999000, which fits in an int.
-                    totaltime += (minnum * 1000);
-                    totaltime += (mum * 60 * 1000);
-                    totaltime += (hmum * 60 * 60 * 1000);
+                    totaltime += (seconds * 1000);
+                    totaltime += (minutes * 60 * 1000);
+                    totaltime += (hours * 60 * 60 * 1000);
                     mianform.RealTempTimer.Interval = totaltime;
                 }
                 catch (Exception ex)

@@ -2104,18 +2104,18 @@ namespace TcpTest.ADL
                         newbytes[i] = bytes[i];
                     }
                 }
-                bool olb = false;
+                bool mismatch = false;
                 if (newbytes.Length == 4)
                 {
                     for (int i = 0; i < newbytes.Length; i++)
                     {
                         if (lb[i] != newbytes[i])
                         {
-                            olb = true;
+                            mismatch = true;
                         }
                     }
                 }
-                if (!olb && newbytes.Length==4)
+                if (!mismatch && newbytes.Length==4)
                 {
                     flag = true;
                     devicemodel.InRelayStatus = state;
@@ -3785,8 +3785,8 @@ namespace TcpTest.ADL
                         string[] ttt = new string[] { vdwd1.Substring(0, 1), vdwd1.Substring(1, 1), vdwd1.Substring(2, 1), vdwd1.Substring(3, 1) };
                         int dwdw = zhuanhuan(ttt);
                         devicemodel.Kongzhitantou = dwdw;
-                        int bbb = (bytes6[4] & 112);
-                        if (bbb == 0)
+                        int probeType = (bytes6[4] & 112);
+                        if (probeType == 0)
                         {
                             // Type 0: 1/16 degree steps, 400 → 25.0. Type 2 (32): whole degrees
                             // plus a nibble of sixteenths. Type 3 (48): raw·0.01 − 40, the reverse
@@ -3794,12 +3794,12 @@ namespace TcpTest.ADL
                             devicemodel.Chizhitem = (bytes6[5] * 256 + bytes6[6]) * 0.0625;
                             devicemodel.Paojintem = (bytes6[7] * 256 + bytes6[8]) * 0.0625;
                         }
-                        else if (bbb == 32)
+                        else if (probeType == 32)
                         {
                             devicemodel.Chizhitem = bytes6[5] + ((bytes6[6] >> 4) & 0xf) * 0.0625;
                             devicemodel.Paojintem = bytes6[8] + ((bytes6[7] >> 4) & 0xf) * 0.0625;
                         }
-                        else if (bbb == 48)
+                        else if (probeType == 48)
                         {
                             devicemodel.Chizhitem = (bytes6[5] * 256 + bytes6[6]) * 0.01 - 40.00;
                             devicemodel.Paojintem = (bytes6[7] * 256 + bytes6[8]) * 0.01 - 40.00;

@@ -161,11 +161,6 @@ namespace _1W340
                                     // counts as found only if Connected is true at this point.
                                     connectDone = result.AsyncWaitHandle.WaitOne(500, true);//设置超时时间.500毫秒.                       
                                     #endregion 
-                                    // Sockets that fail to connect are closed here as well.
-                                    if (!scanSocket.Connected)
-                                    {
-                                        scanSocket.Close();
-                                    }
                                     if (scanSocket.Connected)
                                     {
                                         list.Add(ipaddress);                                       
@@ -175,7 +170,8 @@ namespace _1W340
                                     }
                                     else
                                     {
-                                      
+                                        // Sockets that fail to connect are closed as well.
+                                        scanSocket.Close();
                                     }
                                   
                                 }

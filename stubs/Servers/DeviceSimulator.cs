@@ -360,9 +360,9 @@ namespace StandInServers
                 byte[] v = RelayValues;
                 switch (RelayControl & 0x70)
                 {
-                    case 0x20: return v[0] + ((v[1] >> 4) & 0xF) * 0.0625;
+                    case 0x20: return (sbyte)v[0] + ((v[1] >> 4) & 0xF) * 0.0625;
                     case 0x30: return (v[0] * 256 + v[1]) * 0.01 - 40;
-                    default: return (v[0] * 256 + v[1]) * 0.0625;
+                    default: return (short)(v[0] * 256 + v[1]) * 0.0625;
                 }
             }
         }
@@ -375,9 +375,9 @@ namespace StandInServers
                 byte[] v = RelayValues;
                 switch (RelayControl & 0x70)
                 {
-                    case 0x20: return v[3] + ((v[2] >> 4) & 0xF) * 0.0625;
+                    case 0x20: return (sbyte)v[3] + ((v[2] >> 4) & 0xF) * 0.0625;
                     case 0x30: return (v[2] * 256 + v[3]) * 0.01 - 40;
-                    default: return (v[2] * 256 + v[3]) * 0.0625;
+                    default: return (short)(v[2] * 256 + v[3]) * 0.0625;
                 }
             }
         }

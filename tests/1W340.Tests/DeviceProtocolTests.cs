@@ -96,6 +96,14 @@ namespace _1W340.Tests
                 Assert.Equal("0 35.5", N(sim.RelayHysteresis) + " " + N(sim.RelayAlarm));
                 Assert.True(IpDAL.SetRelayInfo(device, 2, 0, 30.5, 0));
                 Assert.Equal("0xA0 0 30.5", "0x" + sim.RelayControl.ToString("X2") + " " + N(sim.RelayHysteresis) + " " + N(sim.RelayAlarm));
+
+                // a negative alarm reads back signed, for a DS18B20 and for an FM75
+                Assert.True(IpDAL.SetRelayInfo(device, 0, 1, -5.5, 0));
+                IpDAL.GetRelayInfo(readBack);
+                Assert.Equal("-5.5 0 -5.5", N(sim.RelayAlarm) + " " + N(readBack.Chizhitem) + " " + N(readBack.Paojintem));
+                Assert.True(IpDAL.SetRelayInfo(device, 2, 0, -5.5, 0));
+                IpDAL.GetRelayInfo(readBack);
+                Assert.Equal("-5.5 0 -5.5", N(sim.RelayAlarm) + " " + N(readBack.Chizhitem) + " " + N(readBack.Paojintem));
             }
         }
 

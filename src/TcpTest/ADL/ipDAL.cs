@@ -3788,16 +3788,16 @@ namespace TcpTest.ADL
                         int probeType = (bytes6[4] & 112);
                         if (probeType == 0)
                         {
-                            // Type 0: 1/16 degree steps, 400 → 25.0. Type 2 (32): whole degrees
-                            // plus a nibble of sixteenths. Type 3 (48): raw·0.01 − 40, the reverse
-                            // of SetRelayInfo.
-                            devicemodel.Chizhitem = (bytes6[5] * 256 + bytes6[6]) * 0.0625;
-                            devicemodel.Paojintem = (bytes6[7] * 256 + bytes6[8]) * 0.0625;
+                            // Type 0: signed 1/16 degree steps, 400 → 25.0. Type 2 (32): signed
+                            // whole degrees plus a nibble of sixteenths. Type 3 (48): raw·0.01 − 40,
+                            // the reverse of SetRelayInfo.
+                            devicemodel.Chizhitem = (short)(bytes6[5] * 256 + bytes6[6]) * 0.0625;
+                            devicemodel.Paojintem = (short)(bytes6[7] * 256 + bytes6[8]) * 0.0625;
                         }
                         else if (probeType == 32)
                         {
-                            devicemodel.Chizhitem = bytes6[5] + ((bytes6[6] >> 4) & 0xf) * 0.0625;
-                            devicemodel.Paojintem = bytes6[8] + ((bytes6[7] >> 4) & 0xf) * 0.0625;
+                            devicemodel.Chizhitem = (sbyte)bytes6[5] + ((bytes6[6] >> 4) & 0xf) * 0.0625;
+                            devicemodel.Paojintem = (sbyte)bytes6[8] + ((bytes6[7] >> 4) & 0xf) * 0.0625;
                         }
                         else if (probeType == 48)
                         {

@@ -757,7 +757,7 @@ namespace _1W340
                             TantouModel m = device.Tantoulist[k];
                             string source = device.HideIp + "-" + m.TantouId;
                             double tem = m.Tem;
-                            if (!Settings.Default.Units)
+                            if (!Settings.Default.Units && m.TantouType != "_A" && m.TantouType != "_V")
                                 tem = 32 + (m.Tem * canshu);
                             AddCurvePoint(curve.Series(k), tem, time);
                             AddCurvePoint(FindSeries(axchartTemp, source, ids.FindAll(x => x == m.TantouId).Count), tem, time);

@@ -188,7 +188,7 @@ namespace _1W340
                     {
                         if (item.Tem >= mintemvalue && item.Tem <= maxtemvalue)
                         {
-                            if (Properties.Settings.Default.Units == false)
+                            if (Properties.Settings.Default.Units == false && errorstr == "")
                             {
                                 item.Avgtem = item.Maxtem =
                               item.Mintem = item.Tem;
@@ -280,7 +280,7 @@ namespace _1W340
                                 System.Windows.Forms.MessageBox.Show(er.Message);
 
                             }
-                            if (Properties.Settings.Default.Units == false)
+                            if (Properties.Settings.Default.Units == false && errorstr == "")
                             {
                                 // Max and min follow the reading only when it moves them by less
                                 // than 5 degrees. For example, with max 30.0, a reading of 34.9

@@ -351,17 +351,20 @@ namespace _1W340.Tests
         }
 
         [Theory]
-        [InlineData(true, 25.0, "25.00C", "26.00C")]
-        [InlineData(false, 25.0, "77.00F", "78.80F")]
-        [InlineData(false, -40.0, "-40.00F", "-38.20F")]
-        public void TableShowsCelsiusOrFahrenheit(bool celsius, double temp, string first, string next)
+        [InlineData("DS18B20", true, 25.0, "25.00C", "26.00C")]
+        [InlineData("DS18B20", false, 25.0, "77.00F", "78.80F")]
+        [InlineData("DS18B20", false, -40.0, "-40.00F", "-38.20F")]
+        // a current probe keeps its own value in °F
+        [InlineData("_A", false, 3.5, "3.50A", "4.50A")]
+        public void TableShowsCelsiusOrFahrenheit(string probeType, bool celsius, double temp, string first, string next)
         {
             using (Table table = new Table())
             {
                 Settings.Default.Units = celsius;
-                TantouModel probe = new TantouModel { TantouId = "0", TantouType = "DS18B20", Tantouname = "B0", Tem = temp };
+                string name = probeType == "_A" ? "A_0" : "B0";
+                TantouModel probe = new TantouModel { TantouId = "0", TantouType = probeType, Tantouname = name, Tem = temp };
                 DeviceModel device = table.Add("A", 7, probe);
-                DataGridViewRow row = ArryModel.gvrows[device.HideIp + ":B0"];
+                DataGridViewRow row = ArryModel.gvrows[device.HideIp + ":" + name];
 
                 table.Main.BindRealTemp(device);
                 Assert.Equal(first, row.Cells[3].Value);

@@ -286,6 +286,15 @@ namespace _1W340
                 string mac = DBVellanix.GetRemoteMac(device.Ip);
                 device.MAC = mac;
             }
+            LoadEditionData(device);
+        }
+
+        /// <summary>
+        /// Reads what an edition adds: the infrared plans, the buzzer settings, and the current and
+        /// voltage channels with their relay. The search and "Load saved devices" both call it.
+        /// </summary>
+        public static void LoadEditionData(DeviceModel device)
+        {
             // These checks run after getAllVersion, which must already have filled EditionInfo; a
             // null EditionInfo would throw here.
             if (device.EditionInfo.Contains("1W340G_V"))

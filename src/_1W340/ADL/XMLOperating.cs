@@ -718,20 +718,7 @@ namespace _1W340.ADL
                     string mac = DBVellanix.GetRemoteMac(device.Ip);
                     device.MAC = mac;
                 }
-                if (device.EditionInfo.Contains("1W340G_V"))
-                {
-                    GeneralCommon.GetData(device);
-                }
-                if (device.EditionInfo.Contains("1W340F_"))
-                {
-                    IpDALBuzzer.GetData(device);
-                    IpDALH.GetRelayInfo(device);
-                }
-                if (device.EditionInfo.Contains("1W340H_"))
-                {
-                    IpDALH.GetData(device);
-                    IpDALH.GetRelayInfo(device);
-                }
+                SelectDevice.LoadEditionData(device);
             }
             catch { }
         }

@@ -67,7 +67,8 @@ namespace _1W340
                 // loaded.
                 while (theLine != null&&theLine!="")
                 {
-                    string[] str = theLine.Split(',');
+                    // Only the first comma separates the code; the text keeps any comma it holds.
+                    string[] str = theLine.Split(new[] { ',' }, 2);
                     ListViewItem item = new ListViewItem();
                     item.Text = str[0];
                     // A line with no comma throws here, and the catch then leaves the stream open

@@ -478,7 +478,7 @@ namespace _1W340
                         }
                         catch
                         { }
-                        DBVellanix.sockets.Add(Ip + "-" + endpoint.Port, mSocket);//又开始采集
+                        DBVellanix.sockets[Ip + "-" + endpoint.Port] = mSocket;//又开始采集
                         DELEGATEADD ra = new DELEGATEADD(DEVICESADD);
                         this.Invoke(ra, Ip, endpoint.Port, Ip);
                         NamePwd = ProtocolKeys.UserName + ProtocolKeys.ColonSign + UserName + ProtocolKeys.ReturnWrap

@@ -100,7 +100,7 @@ namespace _1W340
             {
                 using (var w = new WebClient())
                 {
-                    return w.DownloadString(dir + "/wwwSendLogin.ashx?LoginDLM=" + DInter.EncryptN(username) + "&IIP=www.obtafen.example" + "&LoginMM=" + Pwd + "&LoginISP=" + IP + "&DT=" + DateTime.Now.ToString());                    
+                    return w.DownloadString(dir + "/wwwSendLogin.ashx?LoginDLM=" + DInter.EncryptN(username) + "&IIP=www.obtafen.example" + "&LoginMM=" + Uri.EscapeDataString(Pwd) + "&LoginISP=" + IP + "&DT=" + DateTime.Now.ToString());                    
                 }
             }
             catch
@@ -115,7 +115,7 @@ namespace _1W340
             {
                 using (var w = new WebClient())
                 {
-                    return w.DownloadString(dir + "/wwwLogin.ashx?LoginDLM=" + DInter.EncryptN(username) + "&IIP=www.obtafen.example" + "&LoginMM=" + Pwd + "&LoginWWW=1" + "&DT=" + DateTime.Now.ToString());
+                    return w.DownloadString(dir + "/wwwLogin.ashx?LoginDLM=" + DInter.EncryptN(username) + "&IIP=www.obtafen.example" + "&LoginMM=" + Uri.EscapeDataString(Pwd) + "&LoginWWW=1" + "&DT=" + DateTime.Now.ToString());
                 }
             }
             catch

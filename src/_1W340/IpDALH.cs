@@ -376,20 +376,27 @@ namespace _1W340
             kaiguanzhi[4] = Convert.ToByte("00", 16);
             kaiguanzhi[5] = Convert.ToByte(128);
             // Each threshold times ten must be a whole number. "25.5" becomes 255, sent as bytes
-            // 00 FF. A fractional result makes StringToHexBytes return null, and the indexing
-            // below then throws out of this method.
-            byte[] temstrs = StringToHexBytes(Convert.ToString(Convert.ToDouble(mrlay.LowerTemp) * 10));
-            kaiguanzhi[6] = temstrs[0];
-            kaiguanzhi[7] = temstrs[1];
-            temstrs = StringToHexBytes(Convert.ToString(Convert.ToDouble(mrlay.CeilingTemp) * 10));
-            kaiguanzhi[8] = temstrs[0];
-            kaiguanzhi[9] = temstrs[1];
-            temstrs = StringToHexBytes(Convert.ToString(Convert.ToDouble(mrlay.CeilingHysteresisTemp) * 10));
-            kaiguanzhi[10] = temstrs[0];
-            kaiguanzhi[11] = temstrs[1];
-            temstrs = StringToHexBytes(Convert.ToString(Convert.ToDouble(mrlay.LowerHysteresisTemp) * 10));
-            kaiguanzhi[12] = temstrs[0];
-            kaiguanzhi[13] = temstrs[1];
+            // 00 FF. A fractional result, for which StringToHexBytes returns null, or text that is
+            // not a number makes the method return false.
+            try
+            {
+                byte[] temstrs = StringToHexBytes(Convert.ToString(Convert.ToDouble(mrlay.LowerTemp) * 10));
+                kaiguanzhi[6] = temstrs[0];
+                kaiguanzhi[7] = temstrs[1];
+                temstrs = StringToHexBytes(Convert.ToString(Convert.ToDouble(mrlay.CeilingTemp) * 10));
+                kaiguanzhi[8] = temstrs[0];
+                kaiguanzhi[9] = temstrs[1];
+                temstrs = StringToHexBytes(Convert.ToString(Convert.ToDouble(mrlay.CeilingHysteresisTemp) * 10));
+                kaiguanzhi[10] = temstrs[0];
+                kaiguanzhi[11] = temstrs[1];
+                temstrs = StringToHexBytes(Convert.ToString(Convert.ToDouble(mrlay.LowerHysteresisTemp) * 10));
+                kaiguanzhi[12] = temstrs[0];
+                kaiguanzhi[13] = temstrs[1];
+            }
+            catch
+            {
+                return false;
+            }
             kaiguanzhi[14] = Convert.ToByte(1);
             kaiguanzhi[15] = Convert.ToByte(index);
             kaiguanzhi[16] = Convert.ToByte("FF", 16);

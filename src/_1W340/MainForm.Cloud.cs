@@ -341,7 +341,7 @@ namespace _1W340
                         catch
                         {
                         }
-                        DBVellanix.sockets.Add((IP + "-" + endpointToken.Port).ToString(), mStreamSocket);
+                        DBVellanix.sockets[(IP + "-" + endpointToken.Port).ToString()] = mStreamSocket;
                         DELEGATEADD dele = new DELEGATEADD(DEVICESADD);
                         this.Invoke(dele, new object[] { IP, endpointToken.Port, IP });
                         NamePwd = ProtocolKeys.UserName + ProtocolKeys.ColonSign + username + ProtocolKeys.ReturnWrap + ProtocolKeys.Password + ProtocolKeys.ColonSign + password;

@@ -155,27 +155,6 @@ namespace _1W340
                     }
                     try
                     {
-                        if (item.Tem >= mintemvalue && item.Tem <= maxtemvalue)
-                        {
-                        }
-                        else
-                        {
-                            if (currentvalue != item.Tem)
-                            {
-                                currentvalue = item.Tem;
-                            }
-
-                        }
-                        if (item.Hum < 100 && item.Hum >= 1 && item.Hum != null)
-                        {
-                        }
-                        else
-                        {
-                            // Humidity outside [1, 100) that is not the 0.1 error marker is
-                            // replaced by the last humidity seen, CurreHum. CurreHum is shared by
-                            // every probe and device this form handles.
-                            if (ovreflow != item.Hum) item.Hum = CurreHum;
-                        }
                         CurreHum = item.Hum != null ? double.Parse(item.Hum.ToString()) : 0.0f;
                         CurreTem = item.Tem;
 

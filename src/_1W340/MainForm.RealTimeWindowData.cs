@@ -448,7 +448,7 @@ namespace _1W340
                             }
                         }
                         // Humidity slots are written only for SH10 probes. Other probes in a mixed
-                        // list leave their last 4 slots null.
+                        // list skip their 4 humidity slots, which stay null.
                         if (senor.TantouType == "SH10")
                         {
                             // Hum is nullable, and a comparison with null is false. So a null
@@ -484,6 +484,7 @@ namespace _1W340
 
                             }
                         }
+                        else if (device.Sht10Count > 0) a1 += 4;
                         serial1++;
 
                     }
@@ -608,6 +609,7 @@ namespace _1W340
                                 }
                             }
                         }
+                        else if (device.Sht10Count > 0) a1 += 4;
                         serial1++;
                     }
 

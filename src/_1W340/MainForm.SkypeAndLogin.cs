@@ -688,7 +688,6 @@ namespace _1W340
                     //获取参数对象
                     object o = m.GetLParam(t);
                     cpd = (MessageStruct.COPYDATASTRUCT)o;
-                    MessageBox.Show(cpd.lpData);
                     if (cpd.lpData.Equals("GetRealData"))
                     {
 

@@ -164,6 +164,7 @@ namespace _1W340
                 if(IsNum(txtFileMax.Text.Trim()) && Convert.ToInt32(txtFileMax.Text.Trim())>65536)
                 {
                     txtFileMax.Text = "65536";
+                    Properties.Settings.Default.MaxFileNum = 65536;
                 }
             }
             //读取设备时间间隔
@@ -920,7 +921,8 @@ namespace _1W340
                     int hh16 = intH & 0x00ff;
                     int ll169 = intL >> 8;
                     int ll16 = intL & 0x00ff;
-                
+                // Set when a device is skipped or a frame it was sent is not accepted.
+                bool failed = false;
                 foreach (DeviceModel model in ArryModel.devicelist)
                 {
                     if ((model.Type == "E" || model.Type == "G") && model.Tantoulist.Count > 0)
@@ -930,7 +932,10 @@ namespace _1W340
                             // When both limits are given, range and order are checked once per
                             // device, and the whole device is skipped on failure.
                             if (CheckeAlarmValue(hh, ll, model.Type))
+                            {
+                                failed = true;
                                 continue;
+                            }
                         }
                         int HModeNum = 5;
                         int Max = model.Tantoulist.Count * 3;
@@ -989,8 +994,8 @@ namespace _1W340
                                             MessageBox.Show(model.HideIp + ":Thermocouple temperature alarm value should be greater than the low temperature alarm value");
                                         }
                                         // continue leaves index where it was. The next accepted
-                                        // probe's record takes this slot, and the 3 bytes before
-                                        // the trailing 0xFF stay 0.
+                                        // probe's record takes this slot, and the frame is cut
+                                        // after the last record below.
                                         continue;
                                     }
                                 }
@@ -1084,6 +1089,11 @@ namespace _1W340
                             lowsetarry[index] = Convert.ToByte(byte2);
                             index++;
                         }
+                        // The count and the closing 0xFF follow the records of the probes accepted.
+                        Array.Resize(ref hightsetarry, index + 1);
+                        Array.Resize(ref lowsetarry, index + 1);
+                        hightsetarry[3] = lowsetarry[3] = Convert.ToByte((index - 4) / 3);
+                        hightsetarry[index] = lowsetarry[index] = Convert.ToByte("ff", 16);
                         // The two frames are sent independently. A limit whose box did not parse
                         // is not sent at all.
                         bool high = false;
@@ -1092,19 +1102,21 @@ namespace _1W340
                              high= IpDAL.SetAllHAlarmValue(hightsetarry, model);
                         if (islow)
                             low = IpDAL.SetAllLAlarmValue(lowsetarry, model);
-                        // A probe's stored limits change only for a frame the device accepted.
-                        // AlarmValue is the high limit and DelayValue the low limit, both in
-                        // Celsius.
+                        if (ishigh != high || islow != low)
+                            failed = true;
+                        // A probe's stored limits change only for a frame the device accepted and
+                        // a probe the check above let through. AlarmValue is the high limit and
+                        // DelayValue the low limit, both in Celsius.
                         if (high || low)
                         {
                             foreach (TantouModel item in model.Tantoulist)
                             {
                                 TantouModel t = item;
-                                if(high)
+                                if(high && (islow || !CheckedMaxProbe(t, hh, null)))
                                 {
                                     t.AlarmValue = hh;
                                 }
-                                if(low)
+                                if(low && (ishigh || !CheckedMaxProbe(t, null, ll)))
                                 {
                                     t.DelayValue = ll;
                                 }
@@ -1113,7 +1125,11 @@ namespace _1W340
                     }
                 }
                     
-                if (!Properties.Settings.Default.Language)
+                if (failed)
+                {
+                    MessageBox.Show(Properties.Settings.Default.Language ? "Failure!" : "失败!");
+                }
+                else if (!Properties.Settings.Default.Language)
                 {
                     MessageBox.Show("成功!");
                 }
@@ -1425,7 +1441,7 @@ namespace _1W340
                                     }
                                 }
 
-                                if (high <= tantou.DelayValue)
+                                if (hi <= tantou.DelayValue)
                                 {
                                     if (!Properties.Settings.Default.Language)
                                         MessageBox.Show("热电偶上限报警应大于下限报警值!");
@@ -1482,7 +1498,7 @@ namespace _1W340
                                         }
                                     }
                                 }
-                                if (low >= tantou.AlarmValue)
+                                if (lo >= tantou.AlarmValue)
                                 {
                                     if (!Properties.Settings.Default.Language)
                                         MessageBox.Show("热电偶下限报警值应小于上限报警值!");

@@ -2470,6 +2470,7 @@ namespace _1W340
             this.btnFMset.Enabled = false;
             this.TestTbtnSave.Enabled = false;
             cbokongzhi.Items.Clear();
+            this.cbHlAdd.Items.Clear();
             lblname.Text = "";
             string tantouname = null;
             if (IPClass.VaildIpv4(ip, ip))
@@ -4718,6 +4719,7 @@ namespace _1W340
             if (device != null)
             {
                 TcpTest.Model.TantouModel tantou = GetProtById(cbHlAdd.Text);
+                if (tantou == null) return;
                 double temth= tantou.Temxiaoyan;
                 tantou.Temxiaoyan = Convert.ToDouble(txtH8.Text);
              
@@ -4775,10 +4777,19 @@ namespace _1W340
 
         private void btnSet1_Click(object sender, EventArgs e)
         {
-            double d1 = System.Convert.ToDouble(txtMaxTemp1.Text);
-            double d2 = System.Convert.ToDouble(txtLmaxTemp1.Text);
-            double d3 = System.Convert.ToDouble(txtMinTemp1.Text);
-            double d4 = System.Convert.ToDouble(txtLminTemp1.Text);
+            double d1, d2, d3, d4;
+            try
+            {
+                d1 = System.Convert.ToDouble(txtMaxTemp1.Text);
+                d2 = System.Convert.ToDouble(txtLmaxTemp1.Text);
+                d3 = System.Convert.ToDouble(txtMinTemp1.Text);
+                d4 = System.Convert.ToDouble(txtLminTemp1.Text);
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show(Settings.Default.Language ? "Failure!" : "失败!");
+                return;
+            }
             if (d1 < d2)
             {
                 if (Settings.Default.utils == 1)

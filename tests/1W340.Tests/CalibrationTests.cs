@@ -393,6 +393,18 @@ namespace _1W340.Tests
             WithTestSensor(d, true, (app, form) =>
             {
                 Pick(form, "cbokongzhi", 1);
+                // an empty box, or a value finer than tenths, sends nothing
+                Type(form, "txtMaxTemp1", "");
+                Ui.Click(form, "btnSet1_Click");
+                Assert.Equal("Failure!", Said(app));
+                Type(form, "txtMaxTemp1", "35.55");
+                Type(form, "txtLmaxTemp1", "33");
+                Type(form, "txtMinTemp1", "-2.5");
+                Type(form, "txtLminTemp1", "0.5");
+                Ui.Click(form, "btnSet1_Click");
+                Assert.EndsWith("Failure!", Said(app));
+                Assert.Equal(0, d.RelayCeiling);
+
                 Type(form, "txtMaxTemp1", "35.5");
                 Type(form, "txtLmaxTemp1", "33");
                 Type(form, "txtMinTemp1", "-2.5");
@@ -415,6 +427,12 @@ namespace _1W340.Tests
             WithTestSensor(d, true, (app, form) =>
             {
                 ComboBox channels = Ui.Find<ComboBox>(form, "cbHlAdd");
+                Assert.Equal(new[] { "A_0", "V_1" }, channels.Items.Cast<ComboBoxItem>().Select(i => i.Text));
+                // Set with no channel chosen does nothing
+                Ui.Click(form, "HbtnSet8_Click");
+                Assert.Equal("", Said(app));
+                // choosing the device again lists its channels once
+                Ui.Call(form, "TestIP_SelectedIndexChanged_1", null, EventArgs.Empty);
                 Assert.Equal(new[] { "A_0", "V_1" }, channels.Items.Cast<ComboBoxItem>().Select(i => i.Text));
                 channels.SelectedIndex = 1;
                 Type(form, "txtH8", "-1.5");

@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using StandInServers;
+using TcpTest.ADL;
 using TcpTest.Model;
 using _1W340.Properties;
 using Xunit;
@@ -156,6 +158,8 @@ namespace _1W340.Tests
                 other.HostAddress = App.Ip(1);
                 LogIn(app.Main, User, Password);
                 Assert.True(Ui.PumpUntil(() => LoggedIn(app.Main), 10000));
+                // the socket of an earlier link of the device, no longer connected
+                DBVellanix.sockets[relayB.Ip + "-16000"] = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
                 Ui.Click(app.Main, "btnSeach_Click");
                 Assert.True(Ui.PumpUntil(() => app.Main.tbxmessage.Text.Contains("search end!") && Ui.Find<Button>(app.Main, "btnSeach").Enabled, 60000));

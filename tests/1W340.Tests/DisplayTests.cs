@@ -88,11 +88,12 @@ namespace _1W340.Tests
         public void MenuShowsDeviceRealTimeWindowInMultiFormMode()
         {
             var relay = App.Device("2-relay-b");
-            using (App app = Start(() => Settings.Default.IsOneForm = false, relay))
+            var generic = App.Device("1-generic-smoke");
+            using (App app = Start(() => Settings.Default.IsOneForm = false, relay, generic))
             try
             {
-                Assert.True(Ui.PumpUntil(() => LogForm.shilist.Count == 1, 30000), string.Join("|", app.Dialogs.Messages));
-                Form window = LogForm.shilist[0];
+                Assert.True(Ui.PumpUntil(() => LogForm.shilist.Count == 2, 30000), string.Join("|", app.Dialogs.Messages));
+                Form window = LogForm.shilist.Single(f => f.Name == relay.Ip);
                 Assert.False(window.Visible);
 
                 app.Main.tsmshi.DropDownItems[relay.Ip].PerformClick();
@@ -105,6 +106,11 @@ namespace _1W340.Tests
                 Assert.True(Ui.PumpUntil(() => text.Text.Contains("B0") && input.Text == "0", 20000), text.Text + "|" + input.Text);
                 Assert.Contains("F1-1", text.Text);
                 Assert.Contains("B2", text.Text);
+
+                // with an SH10 among the probes, every row takes the ten columns
+                RichTextBox mixed = Ui.Find<RichTextBox>(LogForm.shilist.Single(f => f.Name == generic.Ip), "tich");
+                Assert.True(Ui.PumpUntil(() => mixed.Lines.Length == 5, 20000), mixed.Text);
+                Assert.Equal(new[] { "1", "2", "3", "4" }, mixed.Lines.Skip(1).Select(l => l.Split(' ')[0]));
             }
             finally { Quiet(app); }
         }
@@ -313,6 +319,8 @@ namespace _1W340.Tests
         [InlineData("A", "DS18B20", 24.0, null, null, "25", "", false)]
         [InlineData("A", "DS18B20", 10.0, null, null, "", "15", true)]
         [InlineData("A", "DS18B20", -2048.0, null, null, "", "15", false)]
+        // a reading past the probe's range that is not the marker is compared
+        [InlineData("A", "DS18B20", 130.0, null, null, "25", "", true)]
         // the probe's own limits
         [InlineData("A", "FM75", 31.0, 30.0, null, "", "", true)]
         [InlineData("A", "FM75", 29.0, 30.0, 20.0, "", "", false)]
@@ -320,11 +328,13 @@ namespace _1W340.Tests
         [InlineData("A", "SH10", 25.0, 40.0, null, "", "", true)]
         [InlineData("A", "SH10", 25.0, null, 60.0, "", "", true)]
         [InlineData("A", "SH10", 25.0, 60.0, 40.0, "", "", false)]
+        // humidity past 100 % is compared as it is read
+        [InlineData("A", "SH10", 25.0, 90.0, null, "", "", true, 150.0)]
         // type E only heeds the probe's limits
         [InlineData("E", "Max6675", 350.0, 300.0, -10.0, "", "", true)]
         [InlineData("E", "Max6675", 350.0, null, null, "25", "", false)]
         public void AlarmRowsAreRedAgainstTheLimits(string type, string kind, double temp, double? upper, double? lower,
-            string temAlerting, string emailDelaying, bool red)
+            string temAlerting, string emailDelaying, bool red, double hum = 50)
         {
             using (Table table = new Table())
             {
@@ -333,7 +343,7 @@ namespace _1W340.Tests
                 TantouModel probe = new TantouModel { TantouId = "0", TantouType = kind, Tantouname = "P0", Tem = temp };
                 if (kind == "SH10")
                 {
-                    probe.Hum = 50;
+                    probe.Hum = hum;
                     probe.HumiUpperlimit = upper;
                     probe.HumiLowerlimit = lower;
                 }

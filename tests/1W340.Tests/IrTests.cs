@@ -96,10 +96,11 @@ namespace _1W340.Tests
                 Pick(form, "cbbCode", 5);
                 Type(form, "txtCodeName", "Night");
                 Ui.Click(form, "btnLearning_Click");
-                Type(form, "txtCodeName", "Night cool");
+                // a pasted name can hold a comma
+                Type(form, "txtCodeName", "Night, cool");
                 Ui.Click(form, "btnLearning_Click");
                 Assert.Contains(5, d.LearnedCodes);
-                Assert.Equal(new[] { "5,Night cool" }, File.ReadAllLines(Path.Combine(folder, "RecordCode.txt")));
+                Assert.Equal(new[] { "5,Night, cool" }, File.ReadAllLines(Path.Combine(folder, "RecordCode.txt")));
 
                 // Opened again, the form lists the saved code; choosing it and pressing Launch sends it.
                 form.Close();
@@ -109,7 +110,7 @@ namespace _1W340.Tests
                 {
                     Pick(again, "ddrSeacIp", 0);
                     ListView codes = Ui.Find<ListView>(again, "LVCodeItem");
-                    Assert.Equal("Night cool", codes.Items.Cast<ListViewItem>().Single().SubItems[1].Text);
+                    Assert.Equal("Night, cool", codes.Items.Cast<ListViewItem>().Single().SubItems[1].Text);
                     codes.Items[0].Selected = true;
                     Ui.Click(again, "LVCodeItem_Click");
                     Assert.Equal("5", Ui.Find<ComboBox>(again, "cbbCode").Text);

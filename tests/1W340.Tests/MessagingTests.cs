@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using DotMSN;
@@ -120,6 +121,24 @@ namespace _1W340.Tests
                 app.Dialogs.OnForm = f => { shown = f; f.DialogResult = DialogResult.Cancel; return true; };
                 Ui.Click(app.Main, "skypeToolStripMenuItem_Click");
                 Assert.IsType<ShowSkypeText>(shown);
+            }
+        }
+
+        [Fact]
+        public void HelperIdMessageIsTakenWithoutABox()
+        {
+            using (App app = App.Start(false, null))
+            {
+                var data = new MessageStruct.COPYDATASTRUCT { lpData = "id:1234" };
+                IntPtr block = Marshal.AllocHGlobal(Marshal.SizeOf(data));
+                try
+                {
+                    Marshal.StructureToPtr(data, block, false);
+                    Ui.Call(app.Main, "WndProc", System.Windows.Forms.Message.Create(app.Main.Handle, ProcessMessage.WM_COPYDATA, IntPtr.Zero, block));
+                }
+                finally { Marshal.FreeHGlobal(block); }
+                Assert.Equal(1234, Ui.Field(app.Main, "SkypeHandle"));
+                Assert.Empty(app.Dialogs.Messages);
             }
         }
 

@@ -449,6 +449,34 @@ namespace _1W340.Tests
                         Assert.Equal(double.Parse(high[i]), model.VoltageHeightAlarmValue[i], 2);
                         Assert.Equal(double.Parse(low[i]), model.VoltageLowAlarmValue[i], 2);
                     }
+
+                    // in °F, a low limit alone is checked against the probe's high limit in °C: 200 °F (93.33 °C) is below 150 °C
+                    ips.SelectedItem = ips.Items.Cast<ComboBoxItem>().First(i => i.Text == thermo.Ip);
+                    probes.SelectedIndex = 1;
+                    int seen = app.Dialogs.Messages.Count;
+                    Settings.Default.Units = false;
+                    Ui.Find<TextBox>(setting, "txtprotvalue").Text = "";
+                    Ui.Find<TextBox>(setting, "txtdelay").Text = "200";
+                    Ui.Click(setting, "button2_Click");
+                    Settings.Default.Units = true;
+                    Assert.Equal(new[] { "Set successfully!" }, app.Dialogs.Messages.Skip(seen));
+                    Assert.Equal(93.25, thermo.Probes[1].LowerLimit);
+
+                    // a global high limit alone: the probe whose low limit is above it keeps its limit, on the device and here
+                    seen = app.Dialogs.Messages.Count;
+                    Ui.Find<TextBox>(setting, "maskedTextBox1").Text = "50";
+                    Ui.Find<TextBox>(setting, "txtdelayAll").Text = "";
+                    Ui.Click(setting, "button1_Click");
+                    Assert.Equal(new[] { thermo.Ip + ":Thermocouple temperature alarm value should be greater than the low temperature alarm value", "Success" }, app.Dialogs.Messages.Skip(seen));
+                    Assert.Equal(new[] { 50, 150.0 }, thermo.Probes.Select(p => p.HighLimit));
+                    Assert.Equal(new double?[] { 50, 150 }, ArryModel.GetDevice(thermo.Ip).Tantoulist.Select(t => t.AlarmValue));
+
+                    // limits the device is skipped for are not reported as a success
+                    Ui.Find<TextBox>(setting, "maskedTextBox1").Text = "2000";
+                    Ui.Find<TextBox>(setting, "txtdelayAll").Text = "0";
+                    Ui.Click(setting, "button1_Click");
+                    Assert.Equal("Failure!", app.Dialogs.Messages.Last());
+                    Assert.Equal(50, thermo.Probes[0].HighLimit);
                 }
                 finally { setting.Close(); }
             }
@@ -608,13 +636,16 @@ namespace _1W340.Tests
         [InlineData(0, 5, 0, new[] { 5 })]
         // a next file left with fewer rows than the limit is filled up first
         [InlineData(2, 4, 1, new[] { 3, 2 })]
+        // a next file that is full already is passed over
+        [InlineData(2, 4, 3, new[] { 3, 3, 1 })]
         public void DataFileRollsOverPastMaxFileNum(int max, int rows, int rowsInNext, int[] expected)
         {
             string dir = WriteRows(rows, d =>
             {
                 Settings.Default.MaxFileNum = max;
                 if (rowsInNext > 0)
-                    File.WriteAllText(Path.Combine(d, "10.0.0.9-1.csv"), "\r\n\r\n2020-01-01\r\nNO,time,B0-Temp,\r\n1,t,20,\r\n");
+                    File.WriteAllText(Path.Combine(d, "10.0.0.9-1.csv"), "\r\n\r\n2020-01-01\r\nNO,time,B0-Temp,\r\n"
+                        + string.Concat(Enumerable.Range(1, rowsInNext).Select(i => i + ",t,20,\r\n")));
             });
             for (int i = 0; i < expected.Length; i++)
             {

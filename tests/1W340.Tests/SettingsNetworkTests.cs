@@ -88,7 +88,14 @@ namespace _1W340.Tests
                 Ui.Find<RadioButton>(setting, "radioButton2").Checked = true;
                 Ui.Click(setting, "btnSave_Click");
                 Assert.Equal("date", Settings.Default.ModelFile);
-                Assert.True(Ui.Find<RadioButton>(OpenSetting(app), "radioButton2").Checked);
+                setting = OpenSetting(app);
+                Assert.True(Ui.Find<RadioButton>(setting, "radioButton2").Checked);
+
+                // a .csv file holds at most 65536 rows
+                Ui.Find<RadioButton>(setting, "rdocsv").Checked = true;
+                Ui.Find<TextBox>(setting, "txtFileMax").Text = "70000";
+                Ui.Click(setting, "btnSave_Click");
+                Assert.Equal(65536, Settings.Default.MaxFileNum);
             }
         }
 

@@ -96,9 +96,7 @@ namespace TcpTest.ADL
                         // catch turns that into the error message.
                         int file1 = Convert.ToInt32(device.Filenum);
                         // The loop walks forward from the current number to the first numbered
-                        // file that is missing or under the limit. Every path through the
-                        // File.Exists branch reaches the break, so at most one existing file is
-                        // checked.
+                        // file that is missing or under the limit.
                         while (true)
                         {
                             file1++;
@@ -120,9 +118,8 @@ namespace TcpTest.ADL
                                     count1 -= Difference;
                                     fs.Close();
                                     reader.Close();
-                                    // If the next existing file is full as well, no writer is
-                                    // opened. The later WriteLine then fails on a null writer, and
-                                    // the outer catch reports the error.
+                                    // If this existing file is full as well, no writer is
+                                    // opened and the loop goes on to the next number.
                                     if (count1 < MaxFileNum)
                                     {
                                         XMLOperating.UpdateFileNum(device, file1.ToString());
@@ -174,7 +171,7 @@ namespace TcpTest.ADL
                                 }
                                 catch (OutOfMemoryException ex) { GC.Collect(); }
                                 catch (Exception ex) { }
-                                break;
+                                if (file != null) break;
                             }
                             else //创建文件
                             {

@@ -1834,8 +1834,8 @@ namespace TcpTest.ADL
                         try
                         {
                             // Any earlier socket stored under the same "ip-port" key is shut down
-                            // and removed first, so Add below does not throw on a duplicate key.
-                            // The catch covers the case where no earlier socket exists.
+                            // and removed first. The catch covers the case where no earlier socket
+                            // exists or it is no longer connected; the new socket replaces it.
                             DBVellanix.sockets[ip + "-" + endpoint.Port].Shutdown(SocketShutdown.Both);
 
                             DBVellanix.sockets[ip + "-" + endpoint.Port].Close();
@@ -1846,7 +1846,7 @@ namespace TcpTest.ADL
 
 
                         }
-                        DBVellanix.sockets.Add(ip + "-" + endpoint.Port, clientSocket);
+                        DBVellanix.sockets[ip + "-" + endpoint.Port] = clientSocket;
                         // The next login drops the ResetLogin field and calls ConnectServer again.
                         // Each call can bind one more remote module, until the server answers
                         // without a RemotDeviceIp.

@@ -406,8 +406,6 @@ namespace _1W340.Tests
                 Assert.Equal(0, d.RelayCeiling);
 
                 Type(form, "txtMaxTemp1", "35.5");
-                Type(form, "txtLmaxTemp1", "33");
-                Type(form, "txtMinTemp1", "-2.5");
                 Type(form, "txtLminTemp1", "36");
                 Ui.Click(form, "btnSet1_Click");
                 Assert.Equal("The low hysteretic temperature not greater than high hysteretic temperature", Said(app));

@@ -857,8 +857,14 @@ namespace TEMPerV21
         #endregion
         private void MSN_Load(object sender, EventArgs e)
         {
-            // The icon file must exist next to the executable, otherwise loading the form throws.
-            this.Icon = new Icon(Application.StartupPath + "/evleno.ico");
+            // A missing or unreadable icon file is ignored, and the form keeps the default icon.
+            try
+            {
+                this.Icon = new Icon(Application.StartupPath + "/evleno.ico");
+            }
+            catch (Exception)
+            {
+            }
             s.Visible = false;
             lb_hellomsnloading.Visible = false;
             msnautologin();//自动登录

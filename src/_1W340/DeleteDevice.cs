@@ -180,7 +180,14 @@ namespace _1W340
         }
         private void DeleteDevice_Load(object sender, EventArgs e)
         {
-            this.Icon = new Icon(Application.StartupPath + "/evleno.ico");
+            // A missing or unreadable icon file is ignored, and the form keeps the default icon.
+            try
+            {
+                this.Icon = new Icon(Application.StartupPath + "/evleno.ico");
+            }
+            catch (Exception)
+            {
+            }
             // Polling is paused while this dialog is open. isbtn records that this dialog paused
             // it so FormClosing turns it back on.
             if (this.mainform.btnStop.Enabled || this.mainform.btnStart.Enabled)

@@ -574,7 +574,14 @@ namespace _1W340
                 // colour for later use.
                 XMLOperating.mainform = this;
                 XMLOperating.tbxfont = this.tbxmessage.ForeColor;
-                Icon = new Icon(Application.StartupPath + "/evleno.ico");
+                // A missing or unreadable icon file is ignored, and the form keeps the default icon.
+                try
+                {
+                    Icon = new Icon(Application.StartupPath + "/evleno.ico");
+                }
+                catch (Exception)
+                {
+                }
                 if (Settings.Default.IsEnableRestart)
                 {
                     timer2.Enabled = true;

@@ -440,10 +440,16 @@ namespace _1W340
             {
                 c = rbUnits2.Image;
                 f = rbUnits1.Image;
-                // The icon file must exist in the startup folder. If it or any later step in this
-                // try throws, the empty catch skips the rest of the block, leaving those controls
-                // at designer defaults.
-                this.Icon = new Icon(Application.StartupPath + "/evleno.ico");
+                // A missing or unreadable icon file is ignored, and the form keeps the default icon.
+                // If a later step in this try throws, the empty catch skips the rest of the block,
+                // leaving those controls at designer defaults.
+                try
+                {
+                    this.Icon = new Icon(Application.StartupPath + "/evleno.ico");
+                }
+                catch (Exception)
+                {
+                }
                 BindDevices();
                 chball.Checked = Properties.Settings.Default.EmailAll;
                 chbdingyi.Checked = Properties.Settings.Default.EmailDelimit;

@@ -132,8 +132,14 @@ namespace _1W340.Tests
                 AssertGone(app, first);
 
                 app.Dialogs.Answer = DialogResult.OK;
-                Ui.Click(app.Main, "deleteDeviceToolStripMenuItem_Click");
-                DeleteDevice form = Child<DeleteDevice>(app);
+                // the icon file is missing here: the form still lists the devices and pauses polling
+                DeleteDevice form = null;
+                App.WithoutIcon(() =>
+                {
+                    Ui.Click(app.Main, "deleteDeviceToolStripMenuItem_Click");
+                    form = Child<DeleteDevice>(app);
+                });
+                Assert.False(app.Polling);
                 ComboBox ips = Ui.Find<ComboBox>(form, "cboips");
                 Ui.Click(form, "button1_Click");
                 Assert.Single(ArryModel.devicelist);

@@ -69,14 +69,11 @@ namespace _1W340.Tests
                 Settings.Default.MSNAutoLogin = true;
                 Settings.Default.MSNname = "monitor@example.com";
                 Settings.Default.MSNpassword = "secret1";
-                Ui.Click(app.Main, "mSNToolStripMenuItem_Click");
+                App.WithoutIcon(() => Ui.Click(app.Main, "mSNToolStripMenuItem_Click"));
                 var msn = Child<TEMPerV21.MSN>(app);
                 Assert.True(msn.Visible);
-                // MSN_Load sets the icon from Application.StartupPath (the test runner's folder here, which has no
-                // evleno.ico), then runs the auto-login; it is run here as Load runs it.
-                uiErrors.RemoveAll(e => e is System.IO.FileNotFoundException && e.Message.Contains("evleno.ico"));
-                Ui.Call(msn, "msnautologin");
-                // Auto-login fills in the saved account, then stops silently at the wininet connection check.
+                // Load's auto-login, also without the icon file, fills in the saved account, then stops silently
+                // at the wininet connection check.
                 Assert.Equal("monitor@example.com", ((TextBox)Ui.Field(msn, "MSNname")).Text);
                 Assert.True(((CheckBox)Ui.Field(msn, "checkBox_msnAutoLogin")).Checked);
 

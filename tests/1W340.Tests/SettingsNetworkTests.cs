@@ -83,12 +83,12 @@ namespace _1W340.Tests
                 Assert.Equal(".txt", Settings.Default.FileExtension);
                 Assert.Equal(folder, Settings.Default.FilePath);
 
-                // the each-day file mode is shown again when Settings reopens
+                // the each-day file mode is shown again when Settings reopens, also without the icon file
                 setting = OpenSetting(app);
                 Ui.Find<RadioButton>(setting, "radioButton2").Checked = true;
                 Ui.Click(setting, "btnSave_Click");
                 Assert.Equal("date", Settings.Default.ModelFile);
-                setting = OpenSetting(app);
+                App.WithoutIcon(() => setting = OpenSetting(app));
                 Assert.True(Ui.Find<RadioButton>(setting, "radioButton2").Checked);
 
                 // a .csv file holds at most 65536 rows
@@ -204,6 +204,16 @@ namespace _1W340.Tests
                 Settings.Default.Reload();
                 Assert.False(Settings.Default.IsEnableRestart);
             }
+
+            // stored on, the timer runs from the start, also without the icon file
+            App.WithoutIcon(() =>
+            {
+                using (App app = App.Start(false, () => { Settings.Default.IsEnableRestart = true; Settings.Default.RestartTime = DateTime.Now.AddHours(1).ToString("HH:mm:ss"); }))
+                {
+                    Assert.True(app.Main.timer2.Enabled);
+                    app.Main.showtimeform.Dispose();
+                }
+            });
         }
 
         [Fact]

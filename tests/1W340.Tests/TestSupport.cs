@@ -137,6 +137,15 @@ namespace _1W340.Tests
             return device;
         }
 
+        /// <summary>Runs <paramref name="action"/> with the program's icon file moved out of its folder.</summary>
+        public static void WithoutIcon(Action action)
+        {
+            string icon = Path.Combine(Application.StartupPath, "evleno.ico");
+            File.Move(icon, icon + ".away");
+            try { action(); }
+            finally { File.Move(icon + ".away", icon); }
+        }
+
         /// <summary>Clears what the program keeps in static fields and on disk, and resets the settings.</summary>
         public static void Reset()
         {

@@ -186,6 +186,9 @@ namespace _1W340.Tests
                 return true;
             };
             app.Main = new MainForm();
+            // As on Windows, the window exists before Load: under Mono, Show raises Load first, and the load
+            // thread's Invoke would then run on that thread beside the window's layout (a hang in Line.Streamline).
+            IntPtr handle = app.Main.Handle;
             app.Main.Show();
             Application.DoEvents();
             return app;
